@@ -49,7 +49,7 @@ namespace Thermologger.Chart
 			_logRegion.Info("Constructor");
 		}
 
-		public void Draw(Region selectedRegion, PaintInfoData pid, Graphics graphics)
+		public void Draw(ThermoLogger.Region selectedRegion, PaintInfoData pid, Graphics graphics)
 		{
 			_logRegion.Info("Draw Region: Start: " + selectedRegion.Start + " End: " + selectedRegion.End);
 

@@ -39,7 +39,9 @@ namespace ThermoLogger
 
 			_drawerMeasurementGraphics.DrawPage( pageProperties, graphics );
 
-			XImage img = XImage.FromGdiPlusImage( bitmap );
+			var stream = new System.IO.MemoryStream();
+			bitmap.Save( stream, System.Drawing.Imaging.ImageFormat.Png );
+			XImage img = XImage.FromStream( stream );
 			var page = new PdfPage( );
 			document.AddPage( page );
 			XGraphics xGraphics = XGraphics.FromPdfPage( page );

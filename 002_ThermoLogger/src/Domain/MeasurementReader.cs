@@ -47,7 +47,7 @@ namespace ThermoLogger.Domain
 			if (statusNode != null)
 			{
 				byte[] data = Convert.FromBase64String(statusNode.InnerText);
-				_appContext.UsbDataService = new UsbDeviceDataService(data);
+				_appContext.UsbDeviceDataService = new UsbDeviceDataService(data);
 
 				var blockNodeList = logRefNode.SelectNodes("data/block", nsm);
 				if (blockNodeList.Count > 0)
@@ -72,7 +72,7 @@ namespace ThermoLogger.Domain
 
 					for (int i = 0; i < list.Count; i++)
 					{
-						var block = new LoggerBlockData(_appContext.UsbDataService, (Byte[])list.GetByIndex(i));
+						var block = new LoggerBlockData(_appContext.UsbDeviceDataService, (Byte[])list.GetByIndex(i));
 						_measurement.ProbeDataBlockList.Add(block);
 					}
 				}

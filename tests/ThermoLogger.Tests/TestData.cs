@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using ThermoLogger.Domain;
+
+/// <summary>
+/// Builds logger frames with correct check sums, and temporary file names, for the tests.
+/// </summary>
+static class TestData
+{
+    public static string TempFile(string extension)
+    {
+        return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+    }
+
+    /// <summary>Sets the little-endian check sum of every 16-byte block of the frame.</summary>
+    public static byte[] WithChecksums(byte[] frame)
+    {
+        for (int start = 0; start < frame.Length; start += 16)
+        {
+            int sum = 0;
+            for (int i = 2; i < 14; i++)
+                sum += frame[start + i];
+            frame[start + 14] = (byte)sum;
+            frame[start + 15] = (byte)(sum >> 8);
+        }
+        return frame;
+    }
+
+    /// <summary>A status frame with no offsets and no calibration, 4 data blocks, 1 s a sample.</summary>
+    public static byte[] StatusFrame()
+    {
+        var frame = new byte[80];
+        for (int k = 0; k < 5; k++)
+        {
+            frame[16 * k] = 0xFC;
+            frame[16 * k + 1] = (byte)(0xC0 + k);
+        }
+        frame[51] = 4;
+        frame[52] = 10;
+        return WithChecksums(frame);
+    }
+
+    /// <summary>A data block holding the raw 12-bit counts by physical sensor 0 (NTC) to 5.</summary>
+    public static byte[] DataBlock(params int[] raw)
+    {
+        var block = new byte[16];
+        block[0] = 0xFC;
+        block[1] = SettingsUsb.QueryAllBlocksAckCmd;
+        block[8] = (byte)raw[0]; block[9] = (byte)((raw[0] >> 8) | ((raw[3] >> 8) << 4));
+        block[5] = (byte)raw[1]; block[6] = (byte)((raw[1] >> 8) | ((raw[2] >> 8) << 4));
+        block[7] = (byte)raw[2];
+        block[10] = (byte)raw[3];
+        block[11] = (byte)raw[4]; block[12] = (byte)((raw[4] >> 8) | ((raw[5] >> 8) << 4));
+        block[13] = (byte)raw[5];
+        return WithChecksums(block);
+    }
+}
