@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using ThermoLogger.Domain;
 
+// The application context is one per AppDomain, so tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// Builds logger frames with correct check sums, and temporary file names, for the tests.
 /// </summary>

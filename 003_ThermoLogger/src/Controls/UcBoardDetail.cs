@@ -194,7 +194,7 @@ namespace ThermoLogger.Controls {
 		private void Populate() {
 			if (_board == null) return;
 
-			if (_board.SensorPositions != null)
+			if (_board.SensorPositions != null && _board.SensorPositions.Length == 5)
 				SensorPosition = (PointF[]) _board.SensorPositions.Clone();
 			else
 			{
@@ -247,6 +247,7 @@ namespace ThermoLogger.Controls {
 			if (pbImage.Image != null) boardUpdate.Image = new Bitmap(pbImage.Image); else boardUpdate.Image = null;
 			
 			// Clears the modified flag only after every field has been copied back.
+			new AppDataService().Save(AppData);
 			appDataState.SetUnmodified();
 		}
 

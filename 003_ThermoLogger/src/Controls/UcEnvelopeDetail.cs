@@ -37,10 +37,6 @@ namespace ThermoLogger.Controls
         public UcEnvelopeDetail(Envelope envelope)
         {
             InitializeComponent();
-            // Both grids share one handler, so any edit in either curve is checked and marks the
-            // data as modified.
-            dgLowerEnvelope.CellValueChanged += dg_CellValueChanged;
-            dgUpperEnvelope.CellValueChanged += dg_CellValueChanged;
             _envelope = envelope;
             // Registers the save button with the shared state so it can follow the
             // modified/unmodified status.
@@ -48,6 +44,10 @@ namespace ThermoLogger.Controls
 
             txtInformation.Text = _envelope.Infotext;
             PopulateEnvelopeGrid();
+            // Both grids share one handler, so any edit in either curve is checked and marks the
+            // data as modified. Attached after filling them: Mono raises it for added rows too.
+            dgLowerEnvelope.CellValueChanged += dg_CellValueChanged;
+            dgUpperEnvelope.CellValueChanged += dg_CellValueChanged;
 
             lblInfoText.Text = ResourceFiles.ResxFrmMasterData._enve_lblInfoText;
             lblEnvelopeBottom.Text = ResourceFiles.ResxFrmMasterData._enve_lblHuellkurveUnten;
@@ -92,6 +92,9 @@ namespace ThermoLogger.Controls
         /// </summary>
         void ValidateCell(DataGridView grid, int rowIndex)
         {
+            // Mono raises this for the row for new entries before adding it; writing its cells
+            // raises it again without end.
+            if (grid.Rows[rowIndex].IsNewRow) return;
             var cPosition = grid[0, rowIndex];
             var cValue = grid[1, rowIndex];
 
@@ -151,8 +154,8 @@ namespace ThermoLogger.Controls
                 // Skips the grid's placeholder row for new entries, which holds no data.
                 if (row.IsNewRow) continue;
 
-                var positionValue = row.Cells[0].Value.ToString();
-                var tempValue = row.Cells[1].Value.ToString();
+                var positionValue = Convert.ToString(row.Cells[0].Value);
+                var tempValue = Convert.ToString(row.Cells[1].Value);
                 // Rows with an empty position or value are dropped instead of being saved as zero.
                 if (String.IsNullOrEmpty(positionValue) || String.IsNullOrEmpty(tempValue))
                     continue;

@@ -1,0 +1,203 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ThermoLogger.Configuration;
+
+namespace ThermoLogger.Controls
+{
+
+    /// <summary>
+    /// Tab content for boards: a header picking the board and a body showing its picture and
+    /// sensors.
+    /// </summary>
+    public class UcBoard : UserControl, ITabContent
+    {
+        private Panel pnlHeader;
+        private Panel pnlBody;
+
+        private HeaderBase<Board> _header;
+        private UcBoardDetail _body;
+
+        private AppData AppData { get { return ApplicationContextService.Get().AppData; } }
+
+        private IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.pnlHeader = new System.Windows.Forms.Panel();
+            this.pnlBody = new System.Windows.Forms.Panel();
+            this.SuspendLayout();
+            //
+            // pnlHeader
+            //
+            this.pnlHeader.BackColor = System.Drawing.SystemColors.Control;
+            this.pnlHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlHeader.Location = new System.Drawing.Point(0, 0);
+            this.pnlHeader.Name = "pnlHeader";
+            this.pnlHeader.Size = new System.Drawing.Size(724, 85);
+            this.pnlHeader.TabIndex = 1;
+            //
+            // pnlBody
+            //
+            this.pnlBody.BackColor = System.Drawing.SystemColors.Control;
+            this.pnlBody.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlBody.Location = new System.Drawing.Point(0, 85);
+            this.pnlBody.Name = "pnlBody";
+            this.pnlBody.Size = new System.Drawing.Size(724, 540);
+            this.pnlBody.TabIndex = 3;
+            //
+            // UcBoard
+            //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.pnlBody);
+            this.Controls.Add(this.pnlHeader);
+            this.Name = "UcBoard";
+            this.Size = new System.Drawing.Size(724, 623);
+            this.ResumeLayout(false);
+
+        }
+
+        public Control Self { get { return this; } }
+        public Panel PnlHeader { get { return pnlHeader; } }
+        public Panel PnlBody { get { return pnlBody; } }
+
+
+
+
+        /// <summary>
+        /// Editable mode: header events reload the body, and the header's save request is forwarded
+        /// to the body.
+        /// </summary>
+        public UcBoard()
+        {
+            Initialize();
+            LoadHeader();
+            LoadBody();
+            _header.OnItemAdded += _header_OnBoardAdded;
+            _header.OnItemDeleted += _header_OnBoardDeleted;
+            _header.OnItemChanged += _header_OnBoardChanged;
+            _header.DoSave += _header_DoSave;
+            // Populate runs after the handlers are attached so selecting the first item loads its
+            // body.
+            _header.Populate();
+        }
+
+        /// <summary>
+        /// Read-only mode for a measurement's board: static header, disabled body, no event
+        /// handlers.
+        /// </summary>
+        public UcBoard(ThermoLogger.Domain.Measurement measurement)
+        {
+            Initialize();
+            LoadHeaderStatic();
+            LoadBody(new UcBoardDetail(measurement.Board)); 
+            _body.Disable();
+            _header.Populate();
+        }
+
+        private void Initialize()
+        {
+            InitializeComponent();
+            StyleTabContent.ApplyTo(this);
+        }
+
+        private void _header_OnBoardChanged(Board board)
+        {
+            LoadBody();
+        }
+
+        private void _header_OnBoardAdded(Board board)
+        {
+            LoadBody();
+        }
+
+        private void _header_OnBoardDeleted(Board board)
+        {
+            LoadBody();
+        }
+
+        //from a outside point of view ... the button is on the header
+        private void _header_DoSave()
+        {
+            _body.SaveBoard();
+        }
+
+        private void LoadHeader()
+        {
+            _header = new UcBoardHeaderComboBox();
+            pnlHeader.Controls.Add(_header);
+        }
+
+        private void LoadHeaderStatic()
+        {
+            _header = new UcHeaderStatic<Board>();
+            pnlHeader.Controls.Add(_header);
+        }
+
+
+
+        /// <summary>
+        /// With no boards stored a placeholder message is shown instead of a detail body.
+        /// </summary>
+        private void LoadBody()
+        {
+            if (AppData.Boards.Count == 0)
+                LoadNoBoardBody();
+            else
+                LoadBody(new UcBoardDetail(_header.SelectedItem));
+        }
+
+        /// <summary>
+        /// The placeholder is no UcBoardDetail, so _body keeps the previous detail control.
+        /// </summary>
+        private void LoadNoBoardBody()
+        {
+            LoadBody(new UcInfoPlaceHolder
+                         {
+                             Message= ResourceFiles.ResxFrmMasterData._board_lblFehler
+                         });
+        }
+
+
+        public void LoadBody(UcBoardDetail body)
+        {
+            _body = body;
+            LoadBody((UserControl)body);
+        }
+
+        /// <summary>
+        /// Clearing first keeps exactly one control in the body panel.
+        /// </summary>
+        public void LoadBody(UserControl userControl)
+        {
+            userControl.Dock = DockStyle.Fill;
+            pnlBody.Controls.Clear();
+            pnlBody.Controls.Add(userControl);
+        }
+
+        /// <summary>
+        /// Does nothing until a detail body has been loaded, nor after the last board was deleted:
+        /// the body then still shows that board, and SaveBoard looks it up by name.
+        /// </summary>
+        public void Save()
+        {
+            if (_body != null && AppData.Boards.Count > 0)
+                _body.SaveBoard();
+        }
+
+        public void Reload()
+        {
+            LoadBody();
+        }
+    }
+}
