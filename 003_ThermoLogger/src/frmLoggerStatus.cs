@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ThermoLogger.Domain;
 using ThermoLogger.HID;
-using ThermoLogger.HID.Structs;
+using static ThermoLogger.HID.Structs;
 
 namespace ThermoLogger
 {

@@ -215,7 +215,7 @@ namespace ThermoLogger
         {
             if (_isNewMeasurement)
             {
-                tbUsername.Text = Settings.Default.LastUsername;
+                tbUsername.Text = Properties.Settings.Default.LastUsername;
                 this.Text = ResxCommon.SETUP_DLG_NEW_CAPTION;
             }
             else

@@ -145,7 +145,7 @@ namespace ThermoLogger
                 _appContext.IsDocumentModified = true;
             }
 
-            _mainForm.ExtChart.PointSets.CalculateTimeOverMeltingPoint(_mainForm.ExtChart.MeltingPoint);
+            _mainForm.ExtChart.PointSets.CalculateTimeOverMeltingPoint((double)_mainForm.ExtChart.MeltingPoint);
             _mainForm.ExtChart.Invalidate();
         }
 
@@ -240,7 +240,7 @@ namespace ThermoLogger
 
 
             //Nötig wenn eine alte Temperaturkurve geladen wird, die Zeit über Schmelztemperaturr wurd vorher nicht berechnet, da noch gar kein schmelztemperaturpunkt eingetragen war
-            _mainForm.ExtChart.PointSets.CalculateTimeOverMeltingPoint(_mainForm.ExtChart.MeltingPoint);
+            _mainForm.ExtChart.PointSets.CalculateTimeOverMeltingPoint((double)_mainForm.ExtChart.MeltingPoint);
             _mainForm.ExtChart.Invalidate();
             _mainForm.MeasurementDisplayService.UpdateChart();
         }

@@ -1,0 +1,120 @@
+using System.Reflection;
+using System.Windows.Forms;
+using ThermoLogger;
+using ThermoLogger.Configuration;
+using ThermoLogger.Domain;
+using ThermoLogger.Domain.Setup;
+using Xunit;
+using ApplicationContext = ThermoLogger.ApplicationContext;
+
+public class MainWindowTests
+{
+    static frmZaldavikMain ShowMainWindow(out ApplicationContext context)
+    {
+        context = ApplicationContextService.Create();
+        var mainWindow = new frmZaldavikMain { Width = 1000, Height = 700 };
+        mainWindow.Show();
+        return mainWindow;
+    }
+
+    static void Raise(Control control, string method, MouseEventArgs e)
+    {
+        typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+    }
+
+    static string SampleFile(ApplicationContext context)
+    {
+        var measurement = new MeasurementSetup().Create().Set(new SolderingMachineSetup().Get())
+            .Set(new EnvelopeSetup().GetSample()).With(3).PointLists().Get();
+        measurement.SolderingPaste = new SolderingPaste { Name = "SAC305", MeltingPoint = 217 };
+        string file = TestData.TempFile(".tl5");
+        new MeasurementService().Save(file, measurement, context);
+        return file;
+    }
+
+    [Fact]
+    public void OpenShowsTheMeasurementAndSaveAsWritesItBackClean()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            Assert.Equal(context.Client.Title, mainWindow.Text);
+            string file = SampleFile(context);
+
+            mainWindow.Open(file);
+            Assert.Equal(3, mainWindow.ExtChart.PointSets.Count);
+            Assert.True(mainWindow.ExtChart.PointSets.Last.IsInnerSensor);
+            Assert.Equal(new SolderingMachineSetup().Get().Zones, mainWindow.ExtChart.Zones);
+            Assert.Equal(context.Measurement.GetZoneTimes(), mainWindow.ExtChart.ZoneTimes);
+            Assert.True(mainWindow.ExtChart.Envelope.HasData);
+            Assert.Equal(217m, mainWindow.ExtChart.MeltingPoint);
+            Assert.EndsWith(System.IO.Path.GetFileName(file), mainWindow.Text);
+
+            context.IsDocumentModified = true;
+            string copy = TestData.TempFile(".tl5");
+            mainWindow.Save(copy);
+            Assert.False(context.IsDocumentModified);
+            Assert.Equal(copy, context.Measurement.FilePath);
+            Assert.Equal(context.Measurement.PointSets[1], new MeasurementService().Get(copy, ApplicationContextService.Create()).PointSets[1]);
+        }
+    }
+
+    [Fact]
+    public void ReferenceCurvesAreDrawnBesideTheActiveOnes()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            mainWindow.Open(SampleFile(context));
+            context.Measurement.AddReference(SampleFile(context));
+            mainWindow.MeasurementDisplayService.UpdateChart();
+
+            Assert.Equal(6, mainWindow.ExtChart.PointSets.Count);
+            Assert.Equal(3, mainWindow.ExtChart.PointSets.GetReferenceSets().Count);
+        }
+    }
+
+    [Fact]
+    public void WheelZoomStopsAtTheScaleLimits()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            for (int i = 0; i < 200; i++)
+                Raise(mainWindow.ExtChart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 300, 300, 120));
+            Assert.Equal(AppData.ScaleMaxValue, mainWindow.ExtChart.GridScale.X);
+
+            for (int i = 0; i < 400; i++)
+                Raise(mainWindow.ExtChart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 300, 300, -120));
+            Assert.Equal(AppData.ScaleMinValue, mainWindow.ExtChart.GridScale.X);
+        }
+    }
+
+    [Fact]
+    public void DragSelectsARegionAndDragInsideMovesIt()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            var chart = mainWindow.ExtChart;
+            Raise(chart, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, 300, 0));
+            Raise(chart, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 400, 300, 0));
+            Raise(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 400, 300, 0));
+            Assert.True(chart.SelectedRegion.IsSet);
+            int start = chart.SelectedRegion.Start, end = chart.SelectedRegion.End;
+            Assert.Equal((int)chart.Component2GridX(200), start);
+            Assert.Equal((int)chart.Component2GridX(400), end);
+
+            Raise(chart, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 300, 0));
+            Raise(chart, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 350, 300, 0));
+            Raise(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 350, 300, 0));
+            int offset = (int)chart.Component2GridX(350) - (int)chart.Component2GridX(300);
+            Assert.Equal(start + offset, chart.SelectedRegion.Start);
+            Assert.Equal(end + offset, chart.SelectedRegion.End);
+
+            Raise(chart, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 600, 300, 0));
+            Raise(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 600, 300, 0));
+            Assert.False(chart.SelectedRegion.IsSet);
+        }
+    }
+}
