@@ -45,7 +45,8 @@ namespace ThermoLogger
 			var page = new PdfPage( );
 			document.AddPage( page );
 			XGraphics xGraphics = XGraphics.FromPdfPage( page );
-			xGraphics.DrawImage( img, 0, 0 );
+			// A PNG stream reads as 72 dpi, one point a pixel, so the page image is sized to the page.
+			xGraphics.DrawImage( img, 0, 0, page.Width.Point, page.Height.Point );
 
 			return document;
 		}
