@@ -21,7 +21,7 @@
 /* ---------------------------------------------------------------- profile and counts */
 
 static struct {
-	int loaded, n, hid, current;
+	int loaded, n, hid, current, badstatus;  /* badstatus: a damaged logger, status check sums off by it */
 	double interval, battery, inner, maxinner, version;
 	int off[6], cal[6];                     /* logical order S1..S5, NTC */
 	double temp[MAXROWS][6];                /* °C, NAN = not connected */
@@ -124,6 +124,7 @@ static void load_profile(void)
 			else if (!strcmp(s, "cal")) ints(v, P.cal);
 			else if (!strcmp(s, "hid")) P.hid = atoi(v);
 			else if (!strcmp(s, "current")) P.current = atoi(v);
+			else if (!strcmp(s, "badstatus")) P.badstatus = atoi(v);
 		} else if (P.n < MAXROWS) {
 			for (int i = 0; i < 6; i++) {         /* T1..T5, NTC; empty field = not connected */
 				double *t = &P.temp[P.n][i];
@@ -145,10 +146,19 @@ static void load_profile(void)
 	P.loaded = 1;
 }
 
+/* (Re)loads when the variable names another file, so one process can switch profiles. */
 static int profile(void)
 {
-	static pthread_once_t once = PTHREAD_ONCE_INIT;
-	pthread_once(&once, load_profile);
+	static char last[4096] = "";
+	static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+	const char *fn = getenv("THERMOLOGGER_PROFILE");
+	pthread_mutex_lock(&lock);
+	if (strcmp(fn ? fn : "", last)) {
+		snprintf(last, sizeof last, "%s", fn ? fn : "");
+		memset(&P, 0, sizeof P);
+		load_profile();
+	}
+	pthread_mutex_unlock(&lock);
 	return P.loaded;
 }
 
@@ -181,7 +191,7 @@ static void hid_status(unsigned char *r)
 	be16(r + 50, inner_raw(P.inner));
 	be16(r + 52, inner_raw(P.maxinner));
 	for (int i = 17; i <= 34; i++) sum += r[i];
-	be16(r + 54, sum);
+	be16(r + 54, sum + P.badstatus);
 	be16(r + 56, P.n * 12);                 /* memory used: BlockstoRead = ceil(memory / 60) */
 	r[58] = rnd(P.interval * 10);
 	r[59] = rnd((P.battery - 0.8) / 0.055882);
@@ -238,6 +248,7 @@ static void ser_status(unsigned char *f)
 	f[53] = rnd((P.battery - 0.8) / 0.055882);
 	f[54] = rnd(P.version * 100 - 100);
 	for (int k = 0; k < 5; k++) ser_seal(f + 16 * k, 0xC0 + k);
+	f[78] += P.badstatus;
 }
 
 typedef struct { unsigned char *d; size_t len, cap; } buf_t;

@@ -57,4 +57,27 @@ static class TestData
         block[13] = (byte)raw[5];
         return WithChecksums(block);
     }
+
+    /// <summary>
+    /// Twelve samples for the stand-in logger (stubs/logger.c), in °C: probes 1-4 rise from 30 to
+    /// 250, probe 5 is not connected, the NTC rises from 25 to 41.5.
+    /// </summary>
+    public static double[][] ProfileRows()
+    {
+        var rows = new double[12][];
+        for (int r = 0; r < rows.Length; r++)
+            rows[r] = new[] { 30 + 20 * r, 31.5 + 19.5 * r, 29 + 20 * r, 40 + 19 * r, double.NaN, 25 + 1.5 * r };
+        return rows;
+    }
+
+    /// <summary>Writes a profile with these keys and rows and names it for the stand-in logger.</summary>
+    public static void UseLoggerProfile(string keys, double[][] rows)
+    {
+        string file = TempFile(".txt");
+        var text = new System.Text.StringBuilder(keys.Replace(";", Environment.NewLine) + Environment.NewLine);
+        foreach (double[] row in rows)
+            text.AppendLine(string.Join(",", Array.ConvertAll(row, t => double.IsNaN(t) ? "" : t.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+        File.WriteAllText(file, text.ToString());
+        Environment.SetEnvironmentVariable("THERMOLOGGER_PROFILE", file);
+    }
 }

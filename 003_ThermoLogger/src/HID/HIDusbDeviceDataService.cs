@@ -223,7 +223,7 @@ namespace ThermoLogger.HID
             double t_volt = t_Durchfluss_Spannung + NTC_CmV;
             // Ninth-order polynomial from millivolts to °C; the single-reading and array versions
             // of every channel use the same coefficients and must stay identical.
-            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             return value;
         }
 
@@ -239,7 +239,7 @@ namespace ThermoLogger.HID
                 double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
                 double t_volt = t_Durchfluss_Spannung + NTC_CmV[i];
 
-                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             }
 
             return t;
@@ -252,7 +252,7 @@ namespace ThermoLogger.HID
             double t_hex_Sensorumwandlung = (double)((st.Offset_Sensor_2 + st.Aktueller_Messwert_Kanal2) * ((double)SettingsUsb.SensorCompDefaultValue[2] / (double)st.Sensor_2_343C));
             double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
             double t_volt = t_Durchfluss_Spannung + NTC_CmV;
-            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             return value;
         }
 
@@ -265,7 +265,7 @@ namespace ThermoLogger.HID
                 double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
                 double t_volt = t_Durchfluss_Spannung + NTC_CmV[i];
 
-                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             }
 
             return t;
@@ -278,7 +278,7 @@ namespace ThermoLogger.HID
             double t_hex_Sensorumwandlung = (double)((st.Offset_Sensor_3 + st.Aktueller_Messwert_Kanal3) * ((double)SettingsUsb.SensorCompDefaultValue[3] / (double)st.Sensor_3_343C));
             double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
             double t_volt = t_Durchfluss_Spannung + NTC_CmV;
-            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             return value;
         }
 
@@ -291,7 +291,7 @@ namespace ThermoLogger.HID
                 double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
                 double t_volt = t_Durchfluss_Spannung + NTC_CmV[i];
 
-                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             }
 
             return t;
@@ -304,7 +304,7 @@ namespace ThermoLogger.HID
             double t_hex_Sensorumwandlung = (double)((st.Offset_Sensor_4 + st.Aktueller_Messwert_Kanal4) * ((double)SettingsUsb.SensorCompDefaultValue[4] / (double)st.Sensor_4_343C));
             double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
             double t_volt = t_Durchfluss_Spannung + NTC_CmV;
-            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             return value;
         }
         public double[] Get_Sensor4_values(double[] NTC_CmV, Structs.Messpunkte Punkte)
@@ -316,7 +316,7 @@ namespace ThermoLogger.HID
                 double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
                 double t_volt = t_Durchfluss_Spannung + NTC_CmV[i];
 
-                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             }
 
             return t;
@@ -329,7 +329,7 @@ namespace ThermoLogger.HID
             double t_hex_Sensorumwandlung = (double)((st.Offset_Sensor_5 + st.Aktueller_Messwert_Kanal5) * ((double)SettingsUsb.SensorCompDefaultValue[5] / (double)st.Sensor_5_343C));
             double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
             double t_volt = t_Durchfluss_Spannung + NTC_CmV;
-            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+            double value = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             return value;
         }
 
@@ -342,7 +342,7 @@ namespace ThermoLogger.HID
                 double t_Durchfluss_Spannung = (t_hex_Sensorumwandlung) * (610.5006105006105) / (154.3209877);
                 double t_volt = t_Durchfluss_Spannung + NTC_CmV[i];
 
-                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.000000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.00000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.00000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.0000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
+                t[i] = 0.0000000000000000 + (0.02508355 * t_volt) + (0.00000007860106 * Math.Pow(t_volt, 2)) - (0.0000000002503131 * Math.Pow(t_volt, 3)) + (0.00000000000008315270 * Math.Pow(t_volt, 4)) - (0.00000000000000001228034 * Math.Pow(t_volt, 5)) + (0.0000000000000000000009804036 * Math.Pow(t_volt, 6)) - (0.000000000000000000000000044130300 * Math.Pow(t_volt, 7)) + (0.000000000000000000000000000001057734 * Math.Pow(t_volt, 8)) - (0.000000000000000000000000000000000010527550 * Math.Pow(t_volt, 9));
             }
 
             return t;
