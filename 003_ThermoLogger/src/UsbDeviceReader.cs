@@ -16,16 +16,14 @@ namespace ThermoLogger
     {
         public Measurement Read(D2XXComm comm, byte[] statusData, frmReadingInfo infoWnd)
         {
-            comm.SendData(SettingsUsb.QueryAllBlocks);
-            return Read(statusData, infoWnd, count => comm.ReadDataBlocking((uint)count));
+            return Read(statusData, infoWnd, () => comm.SendData(SettingsUsb.QueryAllBlocks), count => comm.ReadDataBlocking((uint)count));
         }
 
         public Measurement Read(byte[] statusData, frmReadingInfo infoWnd, frmZaldavikMain mainForm)
         {
             var port = mainForm.serialPort1;
             port.ReadTimeout = SettingsUsb.DefaultTimeout;
-            port.Write(SettingsUsb.QueryAllBlocks, 0, SettingsUsb.QueryAllBlocks.Length);
-            return Read(statusData, infoWnd, count =>
+            return Read(statusData, infoWnd, () => port.Write(SettingsUsb.QueryAllBlocks, 0, SettingsUsb.QueryAllBlocks.Length), count =>
             {
                 var data = new byte[count];
                 for (int read = 0; read < count; )
@@ -34,10 +32,11 @@ namespace ThermoLogger
             });
         }
 
-        private Measurement Read(byte[] statusData, frmReadingInfo infoWnd, Func<int, byte[]> readBlock)
+        private Measurement Read(byte[] statusData, frmReadingInfo infoWnd, Action sendQuery, Func<int, byte[]> readBlock)
         {
             try
             {
+                sendQuery();
                 var status = new UsbDeviceDataService(statusData);
                 var measurement = new Measurement { ValuesPerSecond = status.ValuesPerSecond };
                 var values = new List<double>[6];

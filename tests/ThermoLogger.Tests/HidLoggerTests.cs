@@ -53,16 +53,25 @@ public class HidLoggerTests
         using (var mainWindow = ShowMainWindow(out context))
         using (var status = new frmLoggerStatus(mainWindow))
         {
-            Assert.True(status.EnableDevice(0));
-            typeof(frmLoggerStatus).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(status, null);
+            try
+            {
+                Assert.True(status.EnableDevice(0));
+                typeof(frmLoggerStatus).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(status, null);
 
-            Assert.Equal("90.0 °C", Label(status, "lSensor1"));
-            Assert.Equal("97.0 °C", Label(status, "lSensor4"));
-            Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, Label(status, "lSensor5"));
-            Assert.Equal("3.5 V", Label(status, "lBatteryVoltage"));
-            Assert.Equal("30.0 °C", Label(status, "lSensorI"));
-            Assert.Equal("55.0 °C", Label(status, "lSensorIMax"));
-            Assert.Equal("1.25", Label(status, "lVersion"));
+                Assert.Equal("90.0 °C", Label(status, "lSensor1"));
+                Assert.Equal("97.0 °C", Label(status, "lSensor4"));
+                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, Label(status, "lSensor5"));
+                Assert.Equal("3.5 V", Label(status, "lBatteryVoltage"));
+                Assert.Equal("30.0 °C", Label(status, "lSensorI"));
+                Assert.Equal("55.0 °C", Label(status, "lSensorIMax"));
+                Assert.Equal("1.25", Label(status, "lVersion"));
+            }
+            finally
+            {
+                // What closing the window does: release the device.
+                typeof(frmLoggerStatus).GetMethod("frmLoggerStatus_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(status, new object[] { status, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            }
         }
     }
 

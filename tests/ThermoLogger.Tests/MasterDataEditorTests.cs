@@ -57,29 +57,9 @@ public class MasterDataEditorTests : IDisposable
         return (ITabHeader)tab.PnlHeader.Controls[0];
     }
 
-    /// <summary>
-    /// Runs open, which shows a modal dialog, and lets answer handle that dialog from inside its
-    /// message loop.
-    /// </summary>
-    static void WithDialog(Action open, Action<Form> answer)
-    {
-        using (var timer = new Timer { Interval = 50 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog == null) return;
-                timer.Stop();
-                answer(dialog);
-            };
-            timer.Start();
-            open();
-        }
-    }
-
     static void CreateByName(ITabContent tab, string name)
     {
-        WithDialog(Header(tab).BtnNew.PerformClick, dialog =>
+        TestData.WithDialog(Header(tab).BtnNew.PerformClick, dialog =>
         {
             ((frmEnterNameDlg)dialog).tbNewName.Text = name;
             dialog.AcceptButton.PerformClick();
@@ -88,7 +68,7 @@ public class MasterDataEditorTests : IDisposable
 
     static void Delete(ITabContent tab, DialogResult answer)
     {
-        WithDialog(Header(tab).BtnDelete.PerformClick, dialog => dialog.DialogResult = answer);
+        TestData.WithDialog(Header(tab).BtnDelete.PerformClick, dialog => dialog.DialogResult = answer);
     }
 
     static AppData LoadBack()
@@ -106,7 +86,7 @@ public class MasterDataEditorTests : IDisposable
         var zones = Find<DataGridView>(tab, "dgZones");
         zones.Rows.Add(300, 150, 160);
         // Mono checks added rows too and answers "no number" with a notice.
-        WithDialog(() => zones.Rows.Add(450.5, 230, "no number"), notice => notice.DialogResult = DialogResult.OK);
+        TestData.WithDialog(() => zones.Rows.Add(450.5, 230, "no number"), notice => notice.DialogResult = DialogResult.OK);
         Assert.True(AppDataState.Instance.IsModified);
         tab.Save();
 
@@ -162,7 +142,7 @@ public class MasterDataEditorTests : IDisposable
         lower.Rows.Add("60", "200");
         var carryOver = Find<Button>(tab, "btnCarryOver");
 
-        WithDialog(carryOver.PerformClick, dialog =>
+        TestData.WithDialog(carryOver.PerformClick, dialog =>
         {
             Find<NumericUpDown>(dialog, "nudValue").Value = 5;
             dialog.AcceptButton.PerformClick();
@@ -170,7 +150,7 @@ public class MasterDataEditorTests : IDisposable
         tab.Save();
         Assert.Equal(new[] { 105.0, 205.0 }, LoadBack().Envelopes["Profile A"].UpperDataList.Select(p => p.Value));
 
-        WithDialog(carryOver.PerformClick, dialog =>
+        TestData.WithDialog(carryOver.PerformClick, dialog =>
         {
             Find<NumericUpDown>(dialog, "nudValue").Value = 10;
             Find<RadioButton>(dialog, "rbPercent").Checked = true;

@@ -80,4 +80,27 @@ static class TestData
         File.WriteAllText(file, text.ToString());
         Environment.SetEnvironmentVariable("THERMOLOGGER_PROFILE", file);
     }
+
+    /// <summary>
+    /// Runs open, which shows a modal dialog, and lets answer handle that dialog (or, with
+    /// everyDialog, each one) from inside its message loop.
+    /// </summary>
+    public static void WithDialog(Action open, Action<System.Windows.Forms.Form> answer, bool everyDialog = false)
+    {
+        using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form dialog in System.Windows.Forms.Application.OpenForms)
+                    if (dialog.Modal)
+                    {
+                        timer.Enabled = everyDialog;
+                        answer(dialog);
+                        return;
+                    }
+            };
+            timer.Start();
+            open();
+        }
+    }
 }
