@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ThermoLogger;
+using ThermoLogger.Domain;
+using Xunit;
+using ApplicationContext = ThermoLogger.ApplicationContext;
+
+/// <summary>
+/// The virtual COM port path against the stand-in logger on a pseudo-terminal (tlogger-pty);
+/// SerialPort.Open needs stubs/ptyshim.c preloaded (see the README's test command).
+/// </summary>
+public class VcpLoggerTests : IDisposable
+{
+    const string Keys = "hid=0;interval=0.5;battery=3.5;inner=30;maxinner=55;current=3";
+    readonly string _port = TestData.TempFile(".tty");
+    readonly Process _logger;
+
+    public VcpLoggerTests()
+    {
+        TestData.UseLoggerProfile(Keys, TestData.ProfileRows());
+        var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tlogger-pty"), _port) { UseShellExecute = false, RedirectStandardOutput = true };
+        _logger = Process.Start(start);
+        _logger.StandardOutput.ReadLine();
+    }
+
+    public void Dispose()
+    {
+        _logger.Kill();
+        _logger.WaitForExit();
+    }
+
+    frmZaldavikMain ShowMainWindow(string port, out ApplicationContext context)
+    {
+        context = ApplicationContextService.Create();
+        var mainWindow = new frmZaldavikMain { load_VCP = true, Port_open = true, comport = port };
+        mainWindow.Show();
+        return mainWindow;
+    }
+
+    [Fact]
+    public void ReadOverTheComPortGivesTheProfileCurvesAndBlocks()
+    {
+        double[][] rows = TestData.ProfileRows();
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(_port, out context))
+        {
+            Measurement measurement = null;
+            TestData.WithDialog(() => measurement = new MeasurementSensorReading(context, mainWindow).Read_comport(),
+                dialog => dialog.DialogResult = DialogResult.OK, true);
+
+            Assert.Equal(2m, measurement.ValuesPerSecond);
+            Assert.Equal(rows.Length, measurement.ProbeDataBlockList.Count);
+            for (int r = 0; r < rows.Length; r++)
+                foreach (int k in new[] { 0, 1, 2, 3, 5 })
+                    Assert.InRange(measurement.PointSets[k][r], rows[r][k] - 0.05, rows[r][k] + 0.05);
+            Assert.False(mainWindow.serialPort1.IsOpen);
+        }
+    }
+
+    [Fact]
+    public void WrongPortNameShowsTheErrorAndGivesNoData()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(_port + ".missing", out context))
+        {
+            Measurement measurement = new Measurement();
+            string message = null;
+            TestData.WithDialog(() => measurement = new MeasurementSensorReading(context, mainWindow).Read_comport(), dialog =>
+            {
+                message = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                dialog.DialogResult = DialogResult.OK;
+            });
+
+            Assert.Null(measurement);
+            Assert.Equal(UsbDeviceMessages.ERROR_DEVICE_OPEN, message);
+        }
+    }
+
+    [Fact]
+    public void StatusWindowShowsCurrentValuesOverTheComPort()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(_port, out context))
+        using (var status = new frmLoggerStatus(mainWindow))
+        {
+            try
+            {
+                Assert.True(status.EnableDevice(0));
+                typeof(frmLoggerStatus).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(status, null);
+
+                Assert.InRange(double.Parse(Label(status, "lSensor1").Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 89.95, 90.05);
+                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, Label(status, "lSensor5"));
+                Assert.Equal("30.0 °C", Label(status, "lSensorI"));
+            }
+            finally
+            {
+                typeof(frmLoggerStatus).GetMethod("frmLoggerStatus_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(status, new object[] { status, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            }
+        }
+    }
+
+    static string Label(Form form, string name)
+    {
+        return ((Label)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
+    }
+}
