@@ -59,26 +59,19 @@ public class FtdiLoggerTests
             try
             {
                 Assert.True(status.EnableDevice(0));
-                typeof(frmLoggerStatus).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(status, null);
+                TestData.Call(status, "UpdateData");
 
-                Assert.InRange(double.Parse(Label(status, "lSensor1").Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 89.95, 90.05);
-                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, Label(status, "lSensor5"));
-                Assert.Equal("3.5 V", Label(status, "lBatteryVoltage"));
-                Assert.Equal("30.0 °C", Label(status, "lSensorI"));
-                Assert.Equal("55.0 °C", Label(status, "lSensorIMax"));
+                Assert.InRange(double.Parse(TestData.Label(status, "lSensor1").Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 89.95, 90.05);
+                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, TestData.Label(status, "lSensor5"));
+                Assert.Equal("3.5 V", TestData.Label(status, "lBatteryVoltage"));
+                Assert.Equal("30.0 °C", TestData.Label(status, "lSensorI"));
+                Assert.Equal("55.0 °C", TestData.Label(status, "lSensorIMax"));
             }
             finally
             {
-                // What closing the window does: release the device.
-                typeof(frmLoggerStatus).GetMethod("frmLoggerStatus_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(status, new object[] { status, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                TestData.Call(status, "frmLoggerStatus_FormClosing", status, new FormClosingEventArgs(CloseReason.UserClosing, false));
             }
         }
-    }
-
-    static string Label(Form form, string name)
-    {
-        return ((Label)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
     }
 
     [Fact]
@@ -92,8 +85,7 @@ public class FtdiLoggerTests
             Measurement measurement = null;
             TestData.WithDialog(() => measurement = new MeasurementSensorReading(context, mainWindow).Read(), dialog =>
             {
-                // Mono's message box keeps its text in this field.
-                messages.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog));
+                messages.Add(TestData.MessageText(dialog));
                 dialog.DialogResult = DialogResult.OK;
             }, true);
 

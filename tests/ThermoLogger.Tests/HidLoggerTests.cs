@@ -56,28 +56,21 @@ public class HidLoggerTests
             try
             {
                 Assert.True(status.EnableDevice(0));
-                typeof(frmLoggerStatus).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(status, null);
+                TestData.Call(status, "UpdateData");
 
-                Assert.Equal("90.0 °C", Label(status, "lSensor1"));
-                Assert.Equal("97.0 °C", Label(status, "lSensor4"));
-                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, Label(status, "lSensor5"));
-                Assert.Equal("3.5 V", Label(status, "lBatteryVoltage"));
-                Assert.Equal("30.0 °C", Label(status, "lSensorI"));
-                Assert.Equal("55.0 °C", Label(status, "lSensorIMax"));
-                Assert.Equal("1.25", Label(status, "lVersion"));
+                Assert.Equal("90.0 °C", TestData.Label(status, "lSensor1"));
+                Assert.Equal("97.0 °C", TestData.Label(status, "lSensor4"));
+                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, TestData.Label(status, "lSensor5"));
+                Assert.Equal("3.5 V", TestData.Label(status, "lBatteryVoltage"));
+                Assert.Equal("30.0 °C", TestData.Label(status, "lSensorI"));
+                Assert.Equal("55.0 °C", TestData.Label(status, "lSensorIMax"));
+                Assert.Equal("1.25", TestData.Label(status, "lVersion"));
             }
             finally
             {
-                // What closing the window does: release the device.
-                typeof(frmLoggerStatus).GetMethod("frmLoggerStatus_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(status, new object[] { status, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                TestData.Call(status, "frmLoggerStatus_FormClosing", status, new FormClosingEventArgs(CloseReason.UserClosing, false));
             }
         }
-    }
-
-    static string Label(Form form, string name)
-    {
-        return ((Label)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
     }
 
     [Fact]

@@ -103,4 +103,22 @@ static class TestData
             open();
         }
     }
+
+    /// <summary>Calls a form's private method, as its own events do.</summary>
+    public static object Call(object form, string method, params object[] arguments)
+    {
+        return form.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, arguments);
+    }
+
+    /// <summary>The text of a form's private label.</summary>
+    public static string Label(System.Windows.Forms.Form form, string name)
+    {
+        return ((System.Windows.Forms.Label)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).Text;
+    }
+
+    /// <summary>The text of a message box; Mono's keeps it in this field.</summary>
+    public static string MessageText(System.Windows.Forms.Form messageBox)
+    {
+        return (string)messageBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(messageBox);
+    }
 }

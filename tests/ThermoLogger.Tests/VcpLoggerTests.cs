@@ -72,7 +72,7 @@ public class VcpLoggerTests : IDisposable
             string message = null;
             TestData.WithDialog(() => measurement = new MeasurementSensorReading(context, mainWindow).Read_comport(), dialog =>
             {
-                message = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                message = TestData.MessageText(dialog);
                 dialog.DialogResult = DialogResult.OK;
             });
 
@@ -91,22 +91,16 @@ public class VcpLoggerTests : IDisposable
             try
             {
                 Assert.True(status.EnableDevice(0));
-                typeof(frmLoggerStatus).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(status, null);
+                TestData.Call(status, "UpdateData");
 
-                Assert.InRange(double.Parse(Label(status, "lSensor1").Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 89.95, 90.05);
-                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, Label(status, "lSensor5"));
-                Assert.Equal("30.0 °C", Label(status, "lSensorI"));
+                Assert.InRange(double.Parse(TestData.Label(status, "lSensor1").Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 89.95, 90.05);
+                Assert.Equal(UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED, TestData.Label(status, "lSensor5"));
+                Assert.Equal("30.0 °C", TestData.Label(status, "lSensorI"));
             }
             finally
             {
-                typeof(frmLoggerStatus).GetMethod("frmLoggerStatus_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(status, new object[] { status, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                TestData.Call(status, "frmLoggerStatus_FormClosing", status, new FormClosingEventArgs(CloseReason.UserClosing, false));
             }
         }
-    }
-
-    static string Label(Form form, string name)
-    {
-        return ((Label)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
     }
 }
