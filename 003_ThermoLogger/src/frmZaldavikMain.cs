@@ -119,10 +119,13 @@ namespace ThermoLogger
             extChart.MeltingPoint = 0;
         }
 
+        /// <summary>
+        /// The info panel follows in MeasurementDisplayService.UpdateChart, which every opening
+        /// and new measurement runs through.
+        /// </summary>
         public void OnMeasurement_OpenedOrCreated()
         {
             extChart.ClearRegion();
-            ShowMeasurementInfo();
         }
 
         public void RecalcChartZones()
@@ -212,7 +215,6 @@ namespace ThermoLogger
             ClearAll();
             MeasurementDisplayService.Open(measurement);
             _appContext.IsDocumentModified = false;
-            OnMeasurement_OpenedOrCreated();
         }
 
         private void menuItemSave_Click(object sender, EventArgs e)

@@ -80,12 +80,17 @@ namespace ThermoLogger.Domain
 
         public double InnerTemperatur
         {
-            get { return -40.0 + ((0.6105006105006106 * GetWord(InnerTemperaturPos) - 100.0) / 10.0); }
+            get { return ToInnerTemperatur(GetWord(InnerTemperaturPos)); }
         }
 
         public double MaxInnerTemperatur
         {
-            get { return -40.0 + ((0.6105006105006106 * GetWord(MaxInnerTemperaturPos) - 100.0) / 10.0); }
+            get { return ToInnerTemperatur(GetWord(MaxInnerTemperaturPos)); }
+        }
+
+        private static double ToInnerTemperatur(int raw)
+        {
+            return -40.0 + ((0.6105006105006106 * raw - 100.0) / 10.0);
         }
 
         /// <summary>
