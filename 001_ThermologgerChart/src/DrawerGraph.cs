@@ -75,7 +75,7 @@ namespace Thermologger.Chart
 
 		private void DrawNewVersion(PaintInfoData pid, PointList points, int sopStart, int sopEnd, int sopCount, double pScaleX, double pScaleY, Pen penData, Graphics graphicSurface)
 		{
-			if (sopCount > 0)
+			if (sopCount > 1)
 			{
 				Point[] drawPoints = new System.Drawing.Point[sopCount];
 				var start = Math.Max(sopStart, 0);
@@ -95,8 +95,7 @@ namespace Thermologger.Chart
 				else
 					penData.DashStyle = points.Style.DashStyle;
 
-				// DrawLines needs at least two points, so a single visible sample is a limit case
-				// for this call.
+				// DrawLines needs at least two points; the guard above skips fewer.
 				graphicSurface.DrawLines(penData, drawPoints);
 			}
 		}

@@ -233,22 +233,22 @@ namespace ThermoLogger
         {
             // Index 0 is always the placeholder, so the detail button is enabled only when a real
             // soldering machine is selected.
-            btnSolderingMachineDetail.Enabled = cbSolderingMachine.SelectedIndex != 0;
+            btnSolderingMachineDetail.Enabled = cbSolderingMachine.SelectedIndex > 0;
         }
 
         private void cbSolderingPaste_SelectedIndexChanged(object sender, EventArgs e)
         {
-            btnSolderingPasteDetail.Enabled = cbSolderingPaste.SelectedIndex != 0;
+            btnSolderingPasteDetail.Enabled = cbSolderingPaste.SelectedIndex > 0;
         }
 
         private void cbEnvelope_SelectedIndexChanged(object sender, EventArgs e)
         {
-            btnEnvelopeDetail.Enabled = cbEnvelope.SelectedIndex != 0;
+            btnEnvelopeDetail.Enabled = cbEnvelope.SelectedIndex > 0;
         }
 
         private void cbBoard_SelectedIndexChanged(object sender, EventArgs e)
         {
-            btnBoardDetail.Enabled = cbBoard.SelectedIndex != 0;
+            btnBoardDetail.Enabled = cbBoard.SelectedIndex > 0;
         }
 
         private void frmDataProperties_Load(object sender, EventArgs e)

@@ -80,15 +80,12 @@ namespace ThermoLogger
             new System.Windows.Forms.ToolStripSeparator(), this.menuItemExit});
             resources.ApplyResources(this.menuFile, "menuFile");
             resources.ApplyResources(this.menuItemNew, "menuItemNew");
-            this.menuItemNew.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N;
             this.menuItemNew.Click += new System.EventHandler(this.menuItemNew_Click);
             resources.ApplyResources(this.menuItemReadLogger, "menuItemReadLogger");
             this.menuItemReadLogger.Click += new System.EventHandler(this.menuItemReadLogger_Click);
             resources.ApplyResources(this.menuItemOpen, "menuItemOpen");
-            this.menuItemOpen.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O;
             this.menuItemOpen.Click += new System.EventHandler(this.menuItemOpen_Click);
             resources.ApplyResources(this.menuItemSave, "menuItemSave");
-            this.menuItemSave.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
             this.menuItemSave.Click += new System.EventHandler(this.menuItemSave_Click);
             resources.ApplyResources(this.menuItemSaveAs, "menuItemSaveAs");
             this.menuItemSaveAs.Click += new System.EventHandler(this.menuItemSaveAs_Click);
@@ -97,7 +94,6 @@ namespace ThermoLogger
             resources.ApplyResources(this.menuItemProperties, "menuItemProperties");
             this.menuItemProperties.Click += new System.EventHandler(this.menuItemProperties_Click);
             resources.ApplyResources(this.menuItemPrint, "menuItemPrint");
-            this.menuItemPrint.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P;
             this.menuItemPrint.Click += new System.EventHandler(this.menuItemPrint_Click);
             resources.ApplyResources(this.menuItemPrintPreview, "menuItemPrintPreview");
             this.menuItemPrintPreview.Click += new System.EventHandler(this.menuItemPrintPreview_Click);
@@ -137,7 +133,6 @@ namespace ThermoLogger
             this.menuHelp.DropDownItems.Add(this.menuItemHelp);
             resources.ApplyResources(this.menuHelp, "menuHelp");
             resources.ApplyResources(this.menuItemHelp, "menuItemHelp");
-            this.menuItemHelp.ShortcutKeys = System.Windows.Forms.Keys.F1;
             this.menuItemHelp.Click += new System.EventHandler(this.menuItemHelp_Click);
             // 
             // extChart

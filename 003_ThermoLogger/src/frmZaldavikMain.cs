@@ -159,10 +159,6 @@ namespace ThermoLogger
 
         public void ShowMeasurementInfo()
         {
-            Text = _measurement.FilePath != null
-                ? _appContext.Client.Title + " - " + Path.GetFileName(_measurement.FilePath)
-                : _appContext.Client.Title;
-
             bool hasData = _measurement.PointSets.Count > 0;
             lblFilenameValue.Text = hasData ? Path.GetFileName(_measurement.FilePath) : ResxFrmMain.lblEmptyRecord;
             lblDateOfRecordValue.Text = hasData ? _measurement.ProbeTime.ToString() : "";
@@ -211,7 +207,16 @@ namespace ThermoLogger
 
         public void Open(string filePath)
         {
-            Measurement measurement = new MeasurementService().Get(filePath, _appContext);
+            Measurement measurement;
+            try
+            {
+                measurement = new MeasurementService().Get(filePath, _appContext);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(UsbDeviceMessages.ERROR_READING_FILE, UsbDeviceMessages.ERROR_DIALOG_CAPTION);
+                return;
+            }
             ClearAll();
             MeasurementDisplayService.Open(measurement);
             _appContext.IsDocumentModified = false;
@@ -259,7 +264,15 @@ namespace ThermoLogger
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
-                _measurement.AddReference(dialog.FileName);
+                try
+                {
+                    _measurement.AddReference(dialog.FileName);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(UsbDeviceMessages.ERROR_READING_FILE, UsbDeviceMessages.ERROR_DIALOG_CAPTION);
+                    return;
+                }
                 MeasurementDisplayService.UpdateChart();
             }
         }

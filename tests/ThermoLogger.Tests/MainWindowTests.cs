@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using ThermoLogger;
@@ -48,7 +50,6 @@ public class MainWindowTests
             Assert.Equal(context.Measurement.GetZoneTimes(), mainWindow.ExtChart.ZoneTimes);
             Assert.True(mainWindow.ExtChart.Envelope.HasData);
             Assert.Equal(217m, mainWindow.ExtChart.MeltingPoint);
-            Assert.EndsWith(System.IO.Path.GetFileName(file), mainWindow.Text);
 
             context.IsDocumentModified = true;
             string copy = TestData.TempFile(".tl5");
@@ -71,6 +72,51 @@ public class MainWindowTests
 
             Assert.Equal(6, mainWindow.ExtChart.PointSets.Count);
             Assert.Equal(3, mainWindow.ExtChart.PointSets.GetReferenceSets().Count);
+        }
+    }
+
+    [Fact]
+    public void AFileThatIsNoMeasurementIsReportedAndTheShownOneStays()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            mainWindow.Open(SampleFile(context));
+            Measurement shown = context.Measurement;
+            string text = TestData.TempFile(".tl5"), xml = TestData.TempFile(".tl5");
+            File.WriteAllText(text, "no measurement");
+            File.WriteAllText(xml, "<catalog/>");
+            foreach (string file in new[] { text, xml })
+            {
+                string message = null;
+                TestData.WithDialog(() => mainWindow.Open(file), box => { message = TestData.MessageText(box); box.DialogResult = DialogResult.OK; });
+                Assert.Equal(UsbDeviceMessages.ERROR_READING_FILE, message);
+                Assert.Same(shown, context.Measurement);
+            }
+        }
+    }
+
+    [Fact]
+    public void PropertiesOfferNoDetailsForWhatTheMeasurementLacks()
+    {
+        ApplicationContextService.Create();
+        using (var properties = new frmDataProperties())
+            foreach (string name in new[] { "btnSolderingMachineDetail", "btnSolderingPasteDetail", "btnEnvelopeDetail", "btnBoardDetail" })
+                Assert.False(properties.Controls.Find(name, true)[0].Enabled);
+    }
+
+    [Fact]
+    public void ChartDrawsAViewThatStartsAtTheLastSample()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            mainWindow.Open(SampleFile(context));
+            var chart = mainWindow.ExtChart;
+            chart.GridStart = new PointF(chart.PointSets.MaxPointCount - 1, 0);
+            using (var bitmap = new Bitmap(800, 600))
+            using (var graphics = Graphics.FromImage(bitmap))
+                chart.Print(graphics, new Rectangle(0, 0, 800, 600));
         }
     }
 

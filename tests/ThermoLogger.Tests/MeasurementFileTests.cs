@@ -57,7 +57,7 @@ public class MeasurementFileTests
     }
 
     [Fact]
-    public void AddReferenceGivesDashedReferenceCurvesWithoutZeroLines()
+    public void AddReferenceGivesDashedCurvesOnTheActiveTimeScaleWithoutZeroLines()
     {
         var context = ApplicationContextService.Create();
         var reference = SampleMeasurement(context);
@@ -73,6 +73,8 @@ public class MeasurementFileTests
         {
             Assert.True(points.IsReference);
             Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, points.Style.DashStyle);
+            // 2 values a second drawn on a 10 a second scale: each sample five steps apart.
+            Assert.Equal(5, points.RefScale);
             Assert.StartsWith(System.IO.Path.GetFileNameWithoutExtension(file), points.Style.Caption);
         });
         Assert.Equal(context.AppData.SensorColors[1], active.Reference.PointSets[1].Style.LineColor);

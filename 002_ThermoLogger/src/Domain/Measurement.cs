@@ -111,6 +111,8 @@ namespace ThermoLogger.Domain
 		{	
 			_reference = reference;
 			reference.PointSets.RemoveAllZeroLines();
+			foreach (PointList points in reference.PointSets)
+				points.RefScale = (double)(ValuesPerSecond / reference.ValuesPerSecond);
 			reference.PointSets.Last.IsInnerSensor = true;
 		}
 

@@ -14,6 +14,7 @@ namespace ThermoLogger.Domain
         public static string ERROR_CONNECTION_NOT_ESTABLISHED { get { return ResxMsgsUsbDevice.ERROR_CONNECTION_NOT_ESTABLISHED; } }
         public static string ERROR_DEVICE_OPEN { get { return ResxMsgsUsbDevice.ERROR_DEVICE_OPEN; } }
         public static string ERROR_DIALOG_CAPTION { get { return ResxMsgsUsbDevice.ERROR_DIALOG_CAPTION; } }
+        public static string ERROR_READING_FILE { get { return ResxMsgsUsbDevice.ERROR_READING_FILE; } }
         public static string ERROR_GERNERIC_ERROR_WITH_1_PARAMETER { get { return ResxMsgsUsbDevice.ERROR_GERNERIC_ERROR_WITH_1_PARAMETER; } }
         public static string ERROR_STATUS_CHECKSUM_MISMATCH { get { return ResxMsgsUsbDevice.ERROR_STATUS_CHECKSUM_MISMATCH; } }
     }
