@@ -440,12 +440,13 @@ int main(int argc, char **argv)
 	int m = posix_openpt(O_RDWR | O_NOCTTY);
 	if (m < 0 || grantpt(m) || unlockpt(m)) { perror("posix_openpt"); return 1; }
 	const char *slave = ptsname(m);
-	int s = open(slave, O_RDWR | O_NOCTTY);   /* kept open: the master never sees a hang-up */
+	int s = open(slave, O_RDWR | O_NOCTTY);
 	struct termios t;
 	tcgetattr(s, &t);
 	cfmakeraw(&t);
 	cfsetspeed(&t, B57600);
 	tcsetattr(s, TCSANOW, &t);
+	close(s);                               /* while no program has the port open, the master hangs up */
 	link_path = argv[1];
 	unlink(link_path);
 	if (symlink(slave, link_path)) { perror(link_path); return 1; }
@@ -460,6 +461,11 @@ int main(int argc, char **argv)
 	for (;;) {
 		struct pollfd pf = { m, POLLIN | (out.len ? POLLOUT : 0), 0 };
 		if (poll(&pf, 1, -1) < 0) continue;
+		if (pf.revents & POLLHUP) {             /* port closed: what the logger sends is lost */
+			out.len = 0;
+			usleep(10000);
+			continue;
+		}
 		if (pf.revents & POLLIN) {
 			ssize_t k = read(m, in, sizeof in);
 			if (k > 0) ser_feed(&req, in, k, &out);

@@ -480,6 +480,9 @@ namespace ThermoLogger
                                     }
                                     if (round == 10)
                                     {
+                                        // A status that never checks out gives no measurement.
+                                        readData = null;
+                                        attempt = 11;
                                         MessageBox.Show(ResxCommon.ERROR_DATA_READING);
                                         _infoWnd.Close();
                                         comm.CloseDevice();
@@ -601,6 +604,8 @@ namespace ThermoLogger
                 }
                 catch
                 {
+                    // The next read offers the COM port dialog again.
+                    _frmMain.Port_open = false;
                     MessageBox.Show(UsbDeviceMessages.ERROR_DEVICE_OPEN, UsbDeviceMessages.ERROR_DIALOG_CAPTION);
                     return null;
                 }
@@ -765,6 +770,9 @@ namespace ThermoLogger
                                     }
                                     if (round == 10)
                                     {
+                                        // A status that never checks out gives no measurement.
+                                        readData = null;
+                                        attempt = 11;
                                         MessageBox.Show(ResxCommon.ERROR_DATA_READING);
                                         _infoWnd.Close();
                                         _frmMain.serialPort1.Close();

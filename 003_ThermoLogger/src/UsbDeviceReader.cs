@@ -58,6 +58,8 @@ namespace ThermoLogger
                     infoWnd.ProgressValue = block + 1;
                     Application.DoEvents();
                 }
+                if (!infoWnd.fContinue)
+                    return null;
 
                 foreach (var list in values)
                     measurement.PointSets.Add(new PointList(measurement, list));

@@ -75,7 +75,7 @@ public class FtdiLoggerTests
     }
 
     [Fact]
-    public void CorruptStatusIsRetriedThenReportedAndGivesNoMeasurement()
+    public void CorruptStatusIsRetriedThenReportedOnceAndGivesNoMeasurement()
     {
         TestData.UseLoggerProfile(Keys + ";badstatus=1", TestData.ProfileRows());
         ApplicationContext context;
@@ -90,8 +90,27 @@ public class FtdiLoggerTests
             }, true);
 
             Assert.Null(measurement);
-            Assert.NotEmpty(messages);
-            Assert.All(messages, message => Assert.Equal(ThermoLogger.ResourceFiles.ResxCommon.ERROR_DATA_READING, message));
+            Assert.Equal(new[] { ThermoLogger.ResourceFiles.ResxCommon.ERROR_DATA_READING }, messages);
+        }
+    }
+
+    [Fact]
+    public void CancelWhileTheBlocksComeGivesNoMeasurement()
+    {
+        TestData.UseLoggerProfile(Keys, Enumerable.Repeat(TestData.ProfileRows()[5], 300).ToArray());
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        using (var timer = new Timer { Interval = 10 })
+        {
+            // Cancel in the progress window, as the user does, once the first block is in.
+            timer.Tick += (s, e) =>
+            {
+                foreach (var info in Application.OpenForms.OfType<frmReadingInfo>())
+                    if (info.Controls.OfType<ProgressBar>().Single().Value > 0)
+                        info.Controls.OfType<Button>().Single().PerformClick();
+            };
+            timer.Start();
+            Assert.Null(new MeasurementSensorReading(context, mainWindow).Read());
         }
     }
 

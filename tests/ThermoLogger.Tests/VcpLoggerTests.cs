@@ -63,21 +63,26 @@ public class VcpLoggerTests : IDisposable
     }
 
     [Fact]
-    public void WrongPortNameShowsTheErrorAndGivesNoData()
+    public void AfterAWrongPortNameReadDataOffersThePortDialogAgain()
     {
         ApplicationContext context;
         using (var mainWindow = ShowMainWindow(_port + ".missing", out context))
+        using (var setup = new frmSetupProject(mainWindow))
         {
-            Measurement measurement = new Measurement();
             string message = null;
-            TestData.WithDialog(() => measurement = new MeasurementSensorReading(context, mainWindow).Read_comport(), dialog =>
+            TestData.WithDialog(() => TestData.Call(setup, "btnReadData_Click", setup, EventArgs.Empty), box =>
             {
-                message = TestData.MessageText(dialog);
-                dialog.DialogResult = DialogResult.OK;
+                message = TestData.MessageText(box);
+                box.DialogResult = DialogResult.OK;
             });
-
-            Assert.Null(measurement);
             Assert.Equal(UsbDeviceMessages.ERROR_DEVICE_OPEN, message);
+
+            TestData.WithDialog(() => TestData.Call(setup, "btnReadData_Click", setup, EventArgs.Empty), portDialog =>
+            {
+                portDialog.Controls.OfType<ComboBox>().Single().Text = _port;
+                ((Button)portDialog.AcceptButton).PerformClick();
+            });
+            Assert.Equal(ThermoLogger.ResourceFiles.ResxFrmMain.frmSetupPro_ReadData_Succed, TestData.Label(setup, "lblStatusText"));
         }
     }
 
