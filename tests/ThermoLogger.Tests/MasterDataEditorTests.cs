@@ -178,6 +178,30 @@ public class MasterDataEditorTests : IDisposable
     }
 
     [Fact]
+    public void DeletingAnEnvelopeShowsTheNextOneAndSaves()
+    {
+        _appData.Envelopes.Add(new Envelope { Name = "Profile A" });
+        _appData.Envelopes.Add(new Envelope { Name = "Profile B" });
+        var tab = Host(new UcEnvelope());
+
+        Delete(tab, DialogResult.Yes);
+        Assert.Equal(new[] { "Profile B" }, LoadBack().Envelopes.Keys);
+        Assert.IsType<UcEnvelopeDetail>(tab.PnlBody.Controls[0]);
+    }
+
+    [Fact]
+    public void TheNameDialogOffersOkOnlyOnceANameIsTyped()
+    {
+        using (var dialog = new frmEnterNameDlg(new System.Collections.Generic.List<string>()))
+        {
+            var ok = (Button)dialog.AcceptButton;
+            Assert.False(ok.Enabled);
+            dialog.tbNewName.Text = "Reflow 2";
+            Assert.True(ok.Enabled);
+        }
+    }
+
+    [Fact]
     public void EmptyListsShowThePlaceholder()
     {
         foreach (ITabContent tab in new ITabContent[] { new UcSMachine(), new UcSPaste(), new UcBoard(), new UcEnvelope() })

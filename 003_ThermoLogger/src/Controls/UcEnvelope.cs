@@ -133,7 +133,8 @@ namespace ThermoLogger.Controls
         /// </summary>
         private void LoadBody()
         {
-            if (AppData.Envelopes.Count == 0)
+            // Mono raises SelectedIndexChanged with nothing selected while a band is removed.
+            if (AppData.Envelopes.Count == 0 || _header.SelectedItem == null)
                 LoadNoEnvelopeBody();
             else
                 LoadBody(new UcEnvelopeDetail(_header.SelectedItem));

@@ -47,7 +47,7 @@ namespace ThermoLogger.Controls
             txtInformation.TextChanged += txtInformation_TextChanged;
             nudSpeed.ValueChanged += onModified;
             dgZones.CellValueChanged += dgZones_CellValueChanged;
-            dgZones.UserDeletedRow += onModified;
+            dgZones.UserDeletedRow += dgZones_UserDeletedRow;
         }
 
         /// <summary>
@@ -127,6 +127,15 @@ namespace ThermoLogger.Controls
                 ThermoLoggerStdDialogs.ShowNotice(ResxFrmMasterData._soma_lblSFehler);
             }
             appDataState.SetModified();
+        }
+
+        /// <summary>
+        /// Mono raises this also when it drops the row for new entries that was left unedited.
+        /// </summary>
+        private void dgZones_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
+        {
+            if (!e.Row.IsNewRow)
+                appDataState.SetModified();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
