@@ -173,21 +173,13 @@ static void be16(unsigned char *p, int v) { p[0] = v >> 8; p[1] = v; }
 /* HID status reply (Comm.Read_Status) */
 static void hid_status(unsigned char *r)
 {
-	int sum = 0, maxk = P.n ? EMPTY : 0;
+	int sum = 0;
 	r[1] = r[2] = 0xC0;
 	for (int l = 0; l < 6; l++) {           /* Kanal1..5, NTC = T1..T5, NTC */
 		be16(r + 5 + 2 * l, current()[l]);
 		r[17 + 3 * l] = (unsigned char)P.off[l];
 		be16(r + 18 + 3 * l, P.cal[l]);
 	}
-	for (int i = 0; i < P.n; i++) {         /* Max_Komptemp: NTC count of the hottest sample */
-		if (P.raw[i][5] < maxk) maxk = P.raw[i][5];
-		for (int k = 0; k < 6; k++)         /* samples with NTC above 60, 65 .. 85 °C */
-			if (P.temp[i][5] > 60 + 5 * k && r[37 + k] < 255) r[37 + k]++;
-	}
-	be16(r + 35, maxk);
-	be16(r + 43, 1);                                        /* start count */
-	be16(r + 45, rnd(ceil(P.n * P.interval / 3600)));       /* operating hours */
 	be16(r + 50, inner_raw(P.inner));
 	be16(r + 52, inner_raw(P.maxinner));
 	for (int i = 17; i <= 34; i++) sum += r[i];
@@ -246,7 +238,6 @@ static void ser_status(unsigned char *f)
 	be16(f + 50, P.n);
 	f[52] = rnd(P.interval * 10);
 	f[53] = rnd((P.battery - 0.8) / 0.055882);
-	f[54] = rnd(P.version * 100 - 100);
 	for (int k = 0; k < 5; k++) ser_seal(f + 16 * k, 0xC0 + k);
 	f[78] += P.badstatus;
 }
@@ -335,17 +326,9 @@ static void ft_purge(unsigned int mask) { if (mask & 1) ft_rx.len = 0; if (mask 
 
 unsigned int FT_ListDevices(void *arg1, void *arg2, unsigned int flags)
 {
-	unsigned int n = profile() ? 1 : 0;
-	if (flags == 0x80000000u) {             /* FT_LIST_NUMBER_ONLY */
-		*(unsigned int *)arg1 = n;
-		return FT_OK;
-	}
-	if (flags == 0x40000002u) {             /* FT_LIST_BY_INDEX | FT_OPEN_BY_DESCRIPTION */
-		if ((unsigned int)(uintptr_t)arg1 >= n) return FT_DEVICE_NOT_FOUND;
-		strcpy(arg2, "ThermoLogger stand-in");
-		return FT_OK;
-	}
-	return FT_INVALID_PARAMETER;
+	if (flags != 0x80000000u) return FT_INVALID_PARAMETER;   /* FT_LIST_NUMBER_ONLY */
+	*(unsigned int *)arg1 = profile() ? 1 : 0;
+	return FT_OK;
 }
 
 unsigned int FT_Open(unsigned int device, unsigned int *handle)
@@ -369,9 +352,6 @@ unsigned int FT_Close(unsigned int h)
 unsigned int FT_SetBaudRate(unsigned int h, unsigned int baud) { return ft_check(h); }
 unsigned int FT_SetFlowControl(unsigned int h, unsigned short flow, unsigned char xon, unsigned char xoff) { return ft_check(h); }
 unsigned int FT_Purge(unsigned int h, unsigned int mask) { if (!ft_check(h)) ft_purge(mask); return ft_check(h); }
-unsigned int FT_ResetDevice(unsigned int h) { return FT_Purge(h, 3); }
-unsigned int FT_ResetPort(unsigned int h) { return FT_Purge(h, 3); }
-unsigned int FT_CyclePort(unsigned int h) { return FT_Purge(h, 3); }
 
 unsigned int FT_SetTimeouts(unsigned int h, unsigned int rd, unsigned int wr)
 {
@@ -406,13 +386,6 @@ unsigned int FT_GetQueueStatus(unsigned int h, unsigned int *rx)
 {
 	if (ft_check(h)) return FT_INVALID_HANDLE;
 	*rx = (unsigned int)ft_rx.len;
-	return FT_OK;
-}
-
-unsigned int FT_GetModemStatus(unsigned int h, unsigned int *status)
-{
-	if (ft_check(h)) return FT_INVALID_HANDLE;
-	*status = 0x30;                         /* CTS and DSR */
 	return FT_OK;
 }
 

@@ -9,11 +9,11 @@ namespace ThermoLogger
     /// </summary>
     public class PointListStyle
     {
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public Color LineColor { get; set; } = Color.Black;
-        public string Caption { get; set; } = "";
-        public float[] DashPattern { get; set; }
-        public DashStyle DashStyle { get; set; } = DashStyle.Solid;
+        public bool Enabled = true;
+        public bool Visible = true;
+        public Color LineColor = Color.Black;
+        public string Caption = "";
+        public float[] DashPattern;
+        public DashStyle DashStyle = DashStyle.Solid;
     }
 }

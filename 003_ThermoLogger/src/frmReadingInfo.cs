@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -35,7 +34,7 @@ namespace ThermoLogger
         public string InfoText { set { lblInfo.Text = value; } }
         public int ProgressMin { set { progressBar.Minimum = value; } }
         public int ProgressMax { set { progressBar.Maximum = value; } }
-        public int ProgressValue { set { progressBar.Value = Math.Min(value, progressBar.Maximum); } }
+        public int ProgressValue { set { progressBar.Value = value; } }
         public ProgressBarStyle ProgressStyle
         {
             get { return progressBar.Style; }

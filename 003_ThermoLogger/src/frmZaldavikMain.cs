@@ -84,16 +84,7 @@ namespace ThermoLogger
         /// </summary>
         public bool CheckforDevice()
         {
-            if (Device.Get_AttachedState() || load_VCP)
-                return true;
-            try
-            {
-                return new D2XXComm().ListDeviceCount() > 0;
-            }
-            catch (DllNotFoundException)
-            {
-                return false;
-            }
+            return Device.Get_AttachedState() || load_VCP || new D2XXComm().ListDeviceCount() > 0;
         }
 
         public string Get_Device_Art()

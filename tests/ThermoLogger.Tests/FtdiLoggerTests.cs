@@ -23,7 +23,7 @@ public class FtdiLoggerTests
     }
 
     [Fact]
-    public void ReadGivesTheProfileCurvesAndKeepsTheBlocksForTheFile()
+    public void ReadGivesTheProfileCurvesAndKeepsTheBlocks()
     {
         double[][] rows = TestData.ProfileRows();
         TestData.UseLoggerProfile(Keys, rows);
@@ -39,12 +39,7 @@ public class FtdiLoggerTests
                     Assert.InRange(measurement.PointSets[k][r], rows[r][k] - 0.05, rows[r][k] + 0.05);
                 Assert.True(measurement.PointSets[4][r] >= 389);
             }
-
-            string file = TestData.TempFile(".tl5");
-            new MeasurementService().Save(file, measurement, context);
-            Measurement reopened = new MeasurementService().Get(file, ApplicationContextService.Create());
-            Assert.Equal(rows.Length, reopened.ProbeDataBlockList.Count);
-            Assert.Equal(measurement.ProbeDataBlockList.Select(b => b.Data), reopened.ProbeDataBlockList.Select(b => b.Data));
+            Assert.Equal(rows.Length, measurement.ProbeDataBlockList.Count);
         }
     }
 

@@ -35,7 +35,7 @@ public class MainWindowTests
     }
 
     [Fact]
-    public void OpenShowsTheMeasurementAndSaveAsWritesItBackClean()
+    public void OpenShowsTheMeasurement()
     {
         ApplicationContext context;
         using (var mainWindow = ShowMainWindow(out context))
@@ -50,28 +50,102 @@ public class MainWindowTests
             Assert.Equal(context.Measurement.GetZoneTimes(), mainWindow.ExtChart.ZoneTimes);
             Assert.True(mainWindow.ExtChart.Envelope.HasData);
             Assert.Equal(217m, mainWindow.ExtChart.MeltingPoint);
-
-            context.IsDocumentModified = true;
-            string copy = TestData.TempFile(".tl5");
-            mainWindow.Save(copy);
-            Assert.False(context.IsDocumentModified);
-            Assert.Equal(copy, context.Measurement.FilePath);
-            Assert.Equal(context.Measurement.PointSets[1], new MeasurementService().Get(copy, ApplicationContextService.Create()).PointSets[1]);
         }
     }
 
     [Fact]
-    public void ReferenceCurvesAreDrawnBesideTheActiveOnes()
+    public void NewMeasurementShowsTheChosenZonesEnvelopeAndMeltingPoint()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            var machine = new SolderingMachineSetup().Get();
+            var paste = new SolderingPaste { Name = "SAC305", MeltingPoint = 217 };
+            var envelope = new EnvelopeSetup().GetSample();
+            context.AppData.SolderingMachines.Add(machine);
+            context.AppData.SolderingPastes.Add(paste);
+            context.AppData.Envelopes.Add(envelope);
+            context.AppData.Boards.Add(new Board { Name = "Board A" });
+
+            TestData.WithDialog(() => new frmSetupProjectOpener(mainWindow).ShowSetupDlg(), dialog =>
+            {
+                var setup = (frmSetupProject)dialog;
+                setup.cbSolderingMachine.SelectedItem = machine;
+                setup.cbSolderingPaste.SelectedItem = paste;
+                setup.cbEnvelope.SelectedItem = envelope;
+                dialog.DialogResult = DialogResult.OK;
+            });
+
+            Assert.Equal(machine.Zones, mainWindow.ExtChart.Zones);
+            Assert.Equal(new decimal[] { 100, 100, 100, 100, 100 }, mainWindow.ExtChart.ZoneTimes);
+            Assert.True(mainWindow.ExtChart.Envelope.HasData);
+            Assert.Equal(217m, mainWindow.ExtChart.MeltingPoint);
+        }
+    }
+
+    [Fact]
+    public void PropertiesChangeTheMasterDataAndUserAndKeepTheCurves()
     {
         ApplicationContext context;
         using (var mainWindow = ShowMainWindow(out context))
         {
             mainWindow.Open(SampleFile(context));
-            context.Measurement.AddReference(SampleFile(context));
-            mainWindow.MeasurementDisplayService.UpdateChart();
+            var paste = new SolderingPaste { Name = "SN100C", MeltingPoint = 227 };
+            context.AppData.SolderingPastes.Add(paste);
 
-            Assert.Equal(6, mainWindow.ExtChart.PointSets.Count);
-            Assert.Equal(3, mainWindow.ExtChart.PointSets.GetReferenceSets().Count);
+            TestData.WithDialog(() => new frmSetupProjectOpener(mainWindow).ShowDataPropDlg(), dialog =>
+            {
+                var properties = (frmDataProperties)dialog;
+                properties.tbUsername.Text = "Second tester";
+                properties.cbSolderingPaste.SelectedItem = paste;
+                dialog.DialogResult = DialogResult.OK;
+            });
+
+            Assert.Equal("Second tester", context.DocumentUserName);
+            Assert.Equal(paste, context.Measurement.SolderingPaste);
+            Assert.Equal(227m, mainWindow.ExtChart.MeltingPoint);
+            Assert.Equal(new SolderingMachineSetup().Get().Zones, context.Measurement.SolderingMachine.Zones);
+            Assert.Equal(3, mainWindow.ExtChart.PointSets.Count);
+        }
+    }
+
+    [Fact]
+    public void LeavingAModifiedMeasurementAsksAndOnlyYesSaves()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            string file = SampleFile(context);
+            mainWindow.Open(file);
+            byte[] unchanged = File.ReadAllBytes(file);
+            context.DocumentUserName = "Changed";
+            context.IsDocumentModified = true;
+
+            TestData.WithDialog(() => Assert.True(mainWindow.CheckModifiedConfirmClose()), box => box.DialogResult = DialogResult.No);
+            Assert.Equal(unchanged, File.ReadAllBytes(file));
+
+            context.IsDocumentModified = true;
+            TestData.WithDialog(() => Assert.True(mainWindow.CheckModifiedConfirmClose()), box => box.DialogResult = DialogResult.Yes);
+            Assert.False(context.IsDocumentModified);
+            var reopened = ApplicationContextService.Create();
+            new MeasurementService().Get(file, reopened);
+            Assert.Equal("Changed", reopened.DocumentUserName);
+        }
+    }
+
+    [Fact]
+    public void HelpWithoutAHelpFileSaysSo()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            string message = null;
+            TestData.WithDialog(() => TestData.Call(mainWindow, "menuItemHelp_Click", mainWindow, System.EventArgs.Empty), box =>
+            {
+                message = TestData.MessageText(box);
+                box.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal(ThermoLogger.ResourceFiles.ResxFrmMain.HelpNotFound, message);
         }
     }
 

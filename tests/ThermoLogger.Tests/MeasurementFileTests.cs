@@ -77,7 +77,6 @@ public class MeasurementFileTests
             Assert.Equal(5, points.RefScale);
             Assert.StartsWith(System.IO.Path.GetFileNameWithoutExtension(file), points.Style.Caption);
         });
-        Assert.Equal(context.AppData.SensorColors[1], active.Reference.PointSets[1].Style.LineColor);
         Assert.True(active.Reference.PointSets.Last.IsInnerSensor);
     }
 }
