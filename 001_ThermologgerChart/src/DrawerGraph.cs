@@ -62,10 +62,11 @@ namespace Thermologger.Chart
 						// The first sample index is the grid start plus the curve's own offset; a
 						// negative value means the curve begins to the right of the canvas left
 						// edge.
-						int sopStart = (int) (_gridStart.X + pl.XOffset);
+						// Start and width are counted in the curve's own samples: RefScale converts a reference's (1 elsewhere).
+						int sopStart = (int) ((_gridStart.X + pl.XOffset) / pl.RefScale);
 						// At most one sample per visible pixel column plus one is taken, so the
 						// line reaches the right edge.
-						int sopEnd = Math.Min(pl.Count, _visibleCanvasSize.Width + sopStart + 1);
+						int sopEnd = Math.Min(pl.Count, (int) (_visibleCanvasSize.Width / pl.RefScale) + sopStart + 1);
 						int sopCount = sopStart > 0 ? sopEnd - sopStart : sopEnd;
 						DrawNewVersion(pid, pl, sopStart, sopEnd, sopCount, iDrawingScaleX, iDrawingScaleY, penData, g);
 					}

@@ -504,7 +504,9 @@ namespace ThermoLogger
                             {
                                 var reader = new UsbDeviceReader();
                                 measurement = reader.Read(comm, readData, _infoWnd);
-                                _frmMain.ClearMeasurementData();
+                                // A cancelled or failed read leaves the open measurement on screen.
+                                if (measurement != null)
+                                    _frmMain.ClearMeasurementData();
                             }
                         }
                     }
@@ -794,7 +796,9 @@ namespace ThermoLogger
                             {
                                 var reader = new UsbDeviceReader();
                                 measurement = reader.Read(readData, _infoWnd, _frmMain);
-                                _frmMain.ClearMeasurementData();
+                                // A cancelled or failed read leaves the open measurement on screen.
+                                if (measurement != null)
+                                    _frmMain.ClearMeasurementData();
                             }
                         }
                     }

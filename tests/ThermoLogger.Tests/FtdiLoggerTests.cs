@@ -90,7 +90,7 @@ public class FtdiLoggerTests
     }
 
     [Fact]
-    public void CancelWhileTheBlocksComeGivesNoMeasurement()
+    public void CancelWhileTheBlocksComeGivesNoMeasurementAndKeepsTheShownOne()
     {
         TestData.UseLoggerProfile(Keys, Enumerable.Repeat(TestData.ProfileRows()[5], 300).ToArray());
         ApplicationContext context;
@@ -104,8 +104,10 @@ public class FtdiLoggerTests
                     if (info.Controls.OfType<ProgressBar>().Single().Value > 0)
                         info.Controls.OfType<Button>().Single().PerformClick();
             };
+            PointSets shown = mainWindow.ExtChart.PointSets;
             timer.Start();
             Assert.Null(new MeasurementSensorReading(context, mainWindow).Read());
+            Assert.Same(shown, mainWindow.ExtChart.PointSets);
         }
     }
 

@@ -1,7 +1,9 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Thermologger.Chart;
 using ThermoLogger;
 using ThermoLogger.Configuration;
 using ThermoLogger.Domain;
@@ -191,6 +193,25 @@ public class MainWindowTests
             using (var bitmap = new Bitmap(800, 600))
             using (var graphics = Graphics.FromImage(bitmap))
                 chart.Print(graphics, new Rectangle(0, 0, 800, 600));
+        }
+    }
+
+    [Fact]
+    public void AReferenceAtAnotherRateIsDrawnAtTheSameTimesWhenScrolled()
+    {
+        var measurement = new Measurement();
+        var curves = new PointSets();
+        // A peak at 20 s: the active curve at 0.5 1/s, the reference at 1 1/s.
+        curves.Add(new PointList(measurement, Enumerable.Range(0, 20).Select(i => i == 10 ? 50.0 : 0)) { Style = { LineColor = Color.Red } });
+        curves.Add(new PointList(measurement, Enumerable.Range(0, 40).Select(i => i == 20 ? 80.0 : 0)) { IsReference = true, RefScale = 0.5, Style = { LineColor = Color.Blue } });
+        using (var bitmap = new Bitmap(100, 100))
+        using (var graphics = Graphics.FromImage(bitmap))
+        {
+            // Scrolled to 4-24 s, 10 pixels a second of the active curve.
+            var paint = new PaintInfoData { DrawingCanvas = new Rectangle(0, 0, 100, 100), DrawingScale = new PointF(10, 1) };
+            new DrawerGraph(curves, new Size(10, 100), new PointF(2, 0)).DrawGraph(paint, graphics, new Pen(Color.Black));
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(80, 50).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(80, 20).ToArgb());
         }
     }
 

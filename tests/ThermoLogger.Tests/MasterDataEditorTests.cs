@@ -87,13 +87,18 @@ public class MasterDataEditorTests : IDisposable
         zones.Rows.Add(300, 150, 160);
         // Mono checks added rows too and answers "no number" with a notice.
         TestData.WithDialog(() => zones.Rows.Add(450.5, 230, "no number"), notice => notice.DialogResult = DialogResult.OK);
+        // Typed as the first entry of the row for new entries, Mono passes it by unchecked.
+        zones.CurrentCell = zones[0, zones.NewRowIndex];
+        zones.BeginEdit(false);
+        zones.EditingControl.Text = "abc";
+        zones.EndEdit();
         Assert.True(AppDataState.Instance.IsModified);
         tab.Save();
 
         var machine = LoadBack().SolderingMachines["Reflow 1"];
         Assert.Equal("two zones", machine.Infotext);
         Assert.Equal(20, machine.Speed);
-        Assert.Equal(new ZoneList(new[] { 300, 450.5 }, new double[] { 150, 230 }, new double[] { 160, 0 }), machine.Zones);
+        Assert.Equal(new ZoneList(new[] { 300, 450.5, 0 }, new double[] { 150, 230, 0 }, new double[] { 160, 0, 0 }), machine.Zones);
     }
 
     [Fact]

@@ -66,14 +66,24 @@ namespace ThermoLogger.Controls
                 if (row.IsNewRow) continue;
                 _machine.Zones.Add(new Zone
                 {
-                    Width = Convert.ToDouble(row.Cells[0].Value),
-                    TemperatureBottom = Convert.ToDouble(row.Cells[1].Value),
-                    TemperatureTop = Convert.ToDouble(row.Cells[2].Value)
+                    Width = ToNumber(row.Cells[0].Value),
+                    TemperatureBottom = ToNumber(row.Cells[1].Value),
+                    TemperatureTop = ToNumber(row.Cells[2].Value)
                 });
             }
 
             appDataService.Save(AppData);
             appDataState.SetUnmodified();
+        }
+
+        /// <summary>
+        /// Empty cells, and cells that are no number (Mono does not check the row for new entries
+        /// before adding it), count as 0.
+        /// </summary>
+        private static double ToNumber(object value)
+        {
+            double number;
+            return double.TryParse(Convert.ToString(value), out number) ? number : 0;
         }
 
         /// <summary>
