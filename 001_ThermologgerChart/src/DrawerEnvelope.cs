@@ -96,6 +96,8 @@ namespace Thermologger.Chart
 				graphics.DrawLines(EnvelopePen, ptsLower.ToArray());
 				graphics.FillPolygon(EnvelopeBrush, ptsLower.ToArray());
 			}
+			EnvelopeBrush.Dispose();
+			EnvelopePen.Dispose();
 		}
 	}
 }

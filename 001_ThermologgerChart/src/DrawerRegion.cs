@@ -69,6 +69,8 @@ namespace Thermologger.Chart
 								   , pid.DrawingCanvas.Height);
 			graphics.DrawLine(regionPen, x0, pid.DrawingCanvas.Top, x0, pid.DrawingCanvas.Bottom);
 			graphics.DrawLine(regionPen, x1, pid.DrawingCanvas.Top, x1, pid.DrawingCanvas.Bottom);
+			regionBrush.Dispose();
+			regionPen.Dispose();
 		}
 	}
 }

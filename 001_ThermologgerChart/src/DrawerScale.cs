@@ -11,7 +11,7 @@ namespace Thermologger.Chart
     /// Draws grid lines and tick marks for one paint pass. The Draw* methods set fields that the
     /// matching *Markers methods read, so each pair must run in order.
     /// </summary>
-    public class DrawerScale
+    public class DrawerScale : IDisposable
     {
         readonly ExtChart _chart;
         readonly PaintInfoData _pid;
@@ -37,6 +37,11 @@ namespace Thermologger.Chart
             _innerScalePen = new Pen(SystemColors.ControlLightLight, 1);
             _innerScalePen.DashStyle = DashStyle.Custom;
             _innerScalePen.DashPattern = new float[] { 5, 5 };
+        }
+
+        public void Dispose()
+        {
+            _innerScalePen.Dispose();
         }
 
         public void DrawHorizontal()
@@ -118,6 +123,7 @@ namespace Thermologger.Chart
                         _graphics.DrawLine(Pens.Black, (int)(x + _pid.DrawingCanvas.Left), _pid.DrawingCanvas.Bottom, (int)(x + _pid.DrawingCanvas.Left), _pid.DrawingCanvas.Bottom + 5);
                 }
             }  
+            format.Dispose();
         }
 
 
@@ -198,6 +204,8 @@ namespace Thermologger.Chart
                         _graphics.DrawLine(pen, _pid.DrawingCanvas.Left, (int)(_pid.DrawingCanvas.Bottom - y), _pid.DrawingCanvas.Left - 5, (int)(_pid.DrawingCanvas.Bottom - y));
                 }
             }
+            pen.Dispose();
+            format.Dispose();
         }
     }
 }

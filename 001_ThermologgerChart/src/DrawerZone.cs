@@ -77,6 +77,7 @@ namespace Thermologger.Chart
 					}
 					i++;
 				}
+				penZone.Dispose();
 			}
 			return (zoneCoordPos);
 		}
@@ -193,7 +194,14 @@ namespace Thermologger.Chart
 				}
 				// Reset zone area
 				graphics.SetClip(paintClipRect, CombineMode.Replace);
+				zoneTextBrush.Dispose();
+				fontZoneText.Dispose();
+				fontZoneNumber.Dispose();
+				fontZoneHeat.Dispose();
+				zoneInnerBrush.Dispose();
+				zoneBorderPen.Dispose();
 			}
+			drawFormat.Dispose();
 		}
 	}
 }

@@ -174,6 +174,8 @@ namespace Thermologger.Chart
                 {
                     components.Dispose();
                 }
+                penAxis.Dispose();
+                FontType.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -254,9 +256,9 @@ namespace Thermologger.Chart
             set
             {
                 m_DoubleBuffer = value;
-                // Turning double buffering off also clears UserPaint and AllPaintingInWmPaint,
-                // which the constructor had set.
-                this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, value);
+                // Only the double buffer is switched: UserPaint and AllPaintingInWmPaint, which the
+                // constructor set together with Opaque, stay on so the chart still paints itself.
+                this.SetStyle(ControlStyles.DoubleBuffer, value);
                 this.Invalidate();
             }
         }
@@ -727,7 +729,7 @@ namespace Thermologger.Chart
         {
             return
                 new Rectangle(new Point(PaintRect.Left + InnerComponentMargin.X, PaintRect.Top + InnerComponentMargin.Y),
-                new Size(PaintRect.Width - 2 * InnerComponentMargin.X, PaintRect.Height - 2 * InnerComponentMargin.X));
+                new Size(PaintRect.Width - 2 * InnerComponentMargin.X, PaintRect.Height - 2 * InnerComponentMargin.Y));
         }
 
         /// <summary>
@@ -889,6 +891,7 @@ namespace Thermologger.Chart
                     int y = pid.DrawingCanvas.Height + pid.DrawingCanvas.Top + (int)Math.Round(GridStart.Y * pid.DrawingScale.Y) - (int)Math.Round((int)this._meltingPoint * pid.DrawingScale.Y);
                     Pen meltingPointPen = new Pen(this.MeltingPointColor, 1);
                     graphics.DrawLine(meltingPointPen, pid.DrawingCanvas.Left, y, pid.DrawingCanvas.Right, y);
+                    meltingPointPen.Dispose();
                 }
                 #endregion
 
@@ -963,9 +966,15 @@ namespace Thermologger.Chart
                     new PointF(pid.DrawingCanvas.Left - captionMargin.Width - captionSize.Width + _CaptionYOffset.X, pid.DrawingCanvas.Top + _CaptionYOffset.Y), format);
                 graphics.DrawString(caption, FontType, shadowBrush,
                     new PointF(pid.DrawingCanvas.Left - captionMargin.Width - captionSize.Width + _CaptionYOffset.X, pid.DrawingCanvas.Top + _CaptionYOffset.Y), format);
+
+                chartBackgroundBrush.Dispose();
+                shadowPen.Dispose();
+                scaleDrawer.Dispose();
+                format.Dispose();
             }
 
             graphics.SetClip(oldRegion, CombineMode.Replace);
+            oldRegion.Dispose();
         }
 
 
@@ -1166,8 +1175,10 @@ namespace Thermologger.Chart
             }
             else
             {
+                // The bar runs from -GridMax.Y (Minimum) to 0: its value is the negated grid start
+                // less the visible height, as in UpdateVScrollBarPos, here less the centre offset.
                 double horzRelRatio = GridStart.Y / GridMax.Y;
-                nGridNewPos = (int)Math.Round(horzRelRatio * vScrollBar.Maximum - vScrollBar.LargeChange / 2.0);
+                nGridNewPos = (int)Math.Round(horzRelRatio * vScrollBar.Minimum - vScrollBar.LargeChange * 1.5);
             }
 
             if (nGridNewPos >= vScrollBar.Minimum && nGridNewPos <= vScrollBar.Maximum)
@@ -1234,10 +1245,10 @@ namespace Thermologger.Chart
                 else
                 {
                     nVertRange = vScrollBar.Maximum - vScrollBar.Minimum;
-                    // The saved ratio is mapped back onto the new range and offset by LargeChange,
-                    // which mirrors how the ratio was computed above. UpdateVScrollBarPos then
+                    // The saved ratio is mapped back onto the new range; it is already a grid
+                    // position share, and UpdateVScrollBarPos adds LargeChange itself and
                     // clamps the result to GridMin.Y..GridMax.Y.
-                    nGridNewPos = (int)Math.Round(horzRelRatio * (nVertRange - vScrollBar.LargeChange)) + vScrollBar.LargeChange;
+                    nGridNewPos = (int)Math.Round(horzRelRatio * (nVertRange - vScrollBar.LargeChange));
                 }
                 UpdateVScrollBarPos(nGridNewPos);
             }

@@ -216,6 +216,25 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void VerticalScrollKeepsItsPlaceAndTheChartKeepsPaintingItself()
+    {
+        using (var chart = new ExtChart { Width = 400, Height = 400, UseComponentScaleY = false, GridMax = new Point(100, 2000) })
+        {
+            var bar = chart.Controls.OfType<VScrollBar>().Single();
+            chart.UpdateScrollBars(0, 300);
+            chart.GridScale = new PointF(1, 1);
+            Assert.Equal(300, chart.GridStart.Y);
+
+            chart.GridStart = new PointF(0, 500);
+            chart.SetVScrollBarToGridPos();
+            Assert.InRange(bar.Value, -501 - bar.LargeChange, -499 - bar.LargeChange);
+
+            chart.DoubleBuffer = false;
+            Assert.True((bool)TestData.Call(chart, "GetStyle", ControlStyles.UserPaint));
+        }
+    }
+
+    [Fact]
     public void WheelZoomStopsAtTheScaleLimits()
     {
         ApplicationContext context;
