@@ -57,6 +57,7 @@ namespace ThermoLogger
                     // disposed at the end of the using block.
                     var tempBitmap = new Bitmap(stream);
                     machine.Image = new Bitmap(tempBitmap);
+                    tempBitmap.Dispose();
 				}
 			}            
 
@@ -80,9 +81,8 @@ namespace ThermoLogger
 					currentNode.Attributes["name"].InnerText = solderingMachine.SensorNames[i];
 					//optional
 					currentNode.Attributes.Append( xmlDoc.CreateAttribute("posX") );
-					// Coordinates are written with the current culture, while reading parses them
-					// invariant; under a comma decimal separator they would not read back the
-					// same.
+					// Coordinates are written with the current culture; reading takes a comma or a
+					// point as the decimal separator, so they read back the same under either.
 					currentNode.Attributes["posX"].InnerText = solderingMachine.SensorPositions[i].X.ToString();
 					currentNode.Attributes.Append( xmlDoc.CreateAttribute("posY") );
 					currentNode.Attributes["posY"].InnerText = solderingMachine.SensorPositions[i].Y.ToString();

@@ -87,9 +87,10 @@ namespace ThermoLogger
                         if (ftStatus == FTDI_DLL.FT_STATUS.FT_OK)
                         {
                             ASCIIEncoding encoding = new ASCIIEncoding();
-                            // The whole 64-byte buffer is decoded, so each name keeps the trailing
-                            // bytes after the text, including any zero bytes.
-                            devicename = encoding.GetString(strBuffer, 0, strBuffer.Length);
+                            // The name ends at its terminating zero byte; what follows in the shared
+                            // buffer may be left from a longer name before.
+                            int length = Array.IndexOf(strBuffer, (byte)0);
+                            devicename = encoding.GetString(strBuffer, 0, length >= 0 ? length : strBuffer.Length);
                             StrCol.Add(devicename);
                         }
                     }

@@ -92,20 +92,20 @@ namespace ThermoLogger
             DrawGridRow(cells, TotalLineCount());
 
             _graphics.DrawString(ResxCommon._print_zeit, _rowStdFont,
-                                 new SolidBrush(Color.Black), cells[1], _cellFormat[_cellAlignment[1]]);
+                                 Brushes.Black, cells[1], _cellFormat[_cellAlignment[1]]);
 
             Region selectedRegion = _chart.SelectedRegion;
 
             _graphics.DrawString(selectedRegion.StartInSeconds.ToString("0.0") + " [s]", _rowStdFont,
-                                 new SolidBrush(Color.Black), cells[2], _cellFormat[_cellAlignment[2]]);
+                                 Brushes.Black, cells[2], _cellFormat[_cellAlignment[2]]);
             // Length and end are printed only when the selected region has an end; otherwise just
             // the start appears.
             if (selectedRegion.HasEnd())
             {
                 _graphics.DrawString(selectedRegion.LenghInSeconds.ToString("0.0") + " [s]", _rowStdFont,
-                                     new SolidBrush(Color.Black), cells[3], _cellFormat[_cellAlignment[3]]);
+                                     Brushes.Black, cells[3], _cellFormat[_cellAlignment[3]]);
                 _graphics.DrawString(selectedRegion.EndInSeconds.ToString("0.0") + " [s]", _rowStdFont,
-                                     new SolidBrush(Color.Black), cells[5], _cellFormat[_cellAlignment[5]]);
+                                     Brushes.Black, cells[5], _cellFormat[_cellAlignment[5]]);
             }
         }
 
@@ -139,11 +139,13 @@ namespace ThermoLogger
             rectShadow.Inflate(SettingsExport.LineWidth, SettingsExport.LineWidth / 2);
             rectShadow.Offset(0, SettingsExport.LineWidth / 2);
 
-            _graphics.FillRectangle(new SolidBrush(SettingsExport.MeduimGray), rectShadow);
+            using (var brush = new SolidBrush(SettingsExport.MeduimGray))
+                _graphics.FillRectangle(brush, rectShadow);
 
             // Even row indices get light gray, odd ones white.
             Color color = (currentLine + 1) % 2 == 1 ? SettingsExport.LightGray : Color.White;
-            _graphics.FillRectangle(new SolidBrush(color), fullRect);
+            using (var brush = new SolidBrush(color))
+                _graphics.FillRectangle(brush, fullRect);
         }
 
         private void DrawSensorIcon(PointList pointList, Rectangle[] cells, int currentLine)
@@ -161,11 +163,12 @@ namespace ThermoLogger
             rectInner.Offset(2, 1);
             rectFull.Offset(0, -1);
 
-            _graphics.FillRectangle(new SolidBrush(pointList.Style.LineColor), rectFull);
-            _graphics.DrawRectangle(new Pen(Color.White, 1), rectInner);
+            using (var brush = new SolidBrush(pointList.Style.LineColor))
+                _graphics.FillRectangle(brush, rectFull);
+            _graphics.DrawRectangle(Pens.White, rectInner);
 
             var textSensor = currentLine + 1 + "";
-            _graphics.DrawString(textSensor, _rowStdFont, new SolidBrush(Color.White), cell, DrawerVars.Centered);
+            _graphics.DrawString(textSensor, _rowStdFont, Brushes.White, cell, DrawerVars.Centered);
         }
 
         private Rectangle[] DrawHeader(Rectangle rectangle)
@@ -207,11 +210,12 @@ namespace ThermoLogger
                                                  cells[cells.Length - 1].Right - cells[0].Left,
                                                  cells[cells.Length - 1].Bottom - cells[0].Top);
             fullRect.Inflate(SettingsExport.LineWidth, SettingsExport.LineWidth);
-            _graphics.FillRectangle(new Pen(SettingsExport.MeduimGray).Brush, fullRect);
+            using (var brush = new SolidBrush(SettingsExport.MeduimGray))
+                _graphics.FillRectangle(brush, fullRect);
 
             for (int i = 0; i < headerTitles.Length; i++)
                 _graphics.DrawString(headerTitles[i], _rowHeaderFont,
-                                     new SolidBrush(Color.Black), cells[i], _cellFormat[_cellAlignment[i]]);
+                                     Brushes.Black, cells[i], _cellFormat[_cellAlignment[i]]);
             
             
             return cells;
@@ -225,62 +229,62 @@ namespace ThermoLogger
             int cellPos = 1;
             
             _graphics.DrawString(pointList.Style.Caption, _rowStdFont,
-                new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+                Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.Start, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.Delta, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.DeltaT, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.Ende, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.MaxT, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.MaxTPos, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.MaxDeltaT, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.MaxDeltaTPos, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.MinDeltaT, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.MinDeltaTPos, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
             cellPos++;
 
             _graphics.DrawString(info.tüS, _rowStdFont,
-              new SolidBrush(Color.Black), cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
+              Brushes.Black, cells[cellPos], _cellFormat[_cellAlignment[cellPos]]);
 
         }
 

@@ -50,6 +50,9 @@ namespace ThermoLogger
 			smallerRect.Y += SettingsExport.SubTitleDistance;
 			smallerRect.Height -= SettingsExport.SubTitleDistance;
 			_graphics.DrawString(ResxCommon._print_Title, h2, Brushes.Black, smallerRect, formatLeft);
+			h1.Dispose();
+			h2.Dispose();
+			formatLeft.Dispose();
 
 		} // DrawTitle()
 
@@ -69,7 +72,10 @@ namespace ThermoLogger
 			// The separator line is placed a fixed distance below the title's top, not below the
 			// measured text height.
 			int bottom = smallerRect.Y + SettingsExport.LineDistance;
-			_graphics.DrawLine(new Pen(SettingsExport.LightGray, SettingsExport.LineWidth), smallerRect.Left, bottom, smallerRect.Right, bottom);
+			using (var pen = new Pen(SettingsExport.LightGray, SettingsExport.LineWidth))
+				_graphics.DrawLine(pen, smallerRect.Left, bottom, smallerRect.Right, bottom);
+			h2.Dispose();
+			formatLeft.Dispose();
 
 		} // DrawContentTitle()
 
@@ -143,8 +149,8 @@ namespace ThermoLogger
 			maximumWidthTitle = 10;
 			for (int i = 0; i < captions.Length; i++)
 			{
-				_graphics.DrawString(captions[i], bold, new SolidBrush(Color.Black), rowTextRect, DrawerVars.LeftAligned);
-				_graphics.DrawString(captionValues[i], normal, new SolidBrush(Color.Black), rowValueRect, DrawerVars.LeftAligned);
+				_graphics.DrawString(captions[i], bold, Brushes.Black, rowTextRect, DrawerVars.LeftAligned);
+				_graphics.DrawString(captionValues[i], normal, Brushes.Black, rowValueRect, DrawerVars.LeftAligned);
 
 				maximumWidthTitle = (float)Math.Max(Math.Ceiling(_graphics.MeasureString(captionValues[i], bold).Width), maximumWidthTitle);
 
@@ -163,6 +169,8 @@ namespace ThermoLogger
 					rowValueRect.Offset(0, stepY);
 				}
 			}
+			bold.Dispose();
+			normal.Dispose();
 
 		} // DrawSummary()
 
@@ -197,6 +205,7 @@ namespace ThermoLogger
 				Rectangle srcRec = new Rectangle(new Point(0, 0), image.Size);
 				_graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 				_graphics.DrawImage(image, Rectangle.Round(scaledRec), srcRec, GraphicsUnit.Pixel);
+				image.Dispose();
 			}
 		} // DrawLogo()
 

@@ -61,7 +61,8 @@ namespace ThermoLogger
 				// frame, then shrinks the image by the border on every side.
 				double scale = (double)imageRect.Width / (double)_measurement.Board.Image.Width < (double)imageRect.Height / (double)_measurement.Board.Image.Height ? (double)imageRect.Width / (double)_measurement.Board.Image.Width : (double)imageRect.Height / (double)_measurement.Board.Image.Height;
 				RectangleF scaledRec = new RectangleF(imageRect.Left, imageRect.Top, (float)(_measurement.Board.Image.Width * scale), (float)(_measurement.Board.Image.Height * scale));
-				graphics.FillRectangle(new Pen(SettingsExport.MeduimGray).Brush, scaledRec);
+				using (var brush = new SolidBrush(SettingsExport.MeduimGray))
+					graphics.FillRectangle(brush, scaledRec);
 
 				scaledRec.Inflate(-SettingsExport.BoardImageBorder, -SettingsExport.BoardImageBorder);
 				// Recomputed after shrinking so sensor marks are scaled to the image as actually

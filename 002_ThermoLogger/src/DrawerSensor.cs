@@ -111,6 +111,9 @@ namespace ThermoLogger
                     graphics.DrawString(num.ToString(), font, brushWhite,
                         square.X - (float)Math.Round(size.Width / 2), square.Y - (float)Math.Round(size.Height / 2));
                 }
+                brushColor.Dispose();
+                brushWhite.Dispose();
+                penWhite.Dispose();
         }
     }
 }

@@ -98,9 +98,9 @@ namespace ThermoLogger
 
 			// Time/Date
 			node = xmlDoc.CreateElement(rootNode.Prefix, "timestamp", rootNode.NamespaceURI);
-			// The timestamp uses the current culture format, and the reader parses it the same
-			// way, so a file may not read back under another culture.
-			node.InnerText = measurement.ProbeTime.ToString();
+			// The timestamp is written in the sortable ISO 8601 form, which the reader parses under
+			// every culture; older files in a culture's own format read under that culture.
+			node.InnerText = measurement.ProbeTime.ToString("s");
 			rootNode.AppendChild(node);
 
 
@@ -167,8 +167,8 @@ namespace ThermoLogger
 			node.AppendChild(childNode);
 
 			childNode = xmlDoc.CreateElement("tl5", "gridScaleX", "uuid:AB2249A9-55A9-4b0f-98E2-8D8AA47E9CDE");
-			// These numbers are written in the current culture but read back with invariant
-			// conversion, so a decimal comma culture will not round-trip them.
+			// These numbers are written in the current culture; reading takes a comma or a point
+			// as the decimal separator, so they read back the same under either.
 			childNode.InnerText = measurement.GridScale.X.ToString();
 			node.AppendChild(childNode);
 

@@ -47,6 +47,10 @@ namespace ThermoLogger
 			XGraphics xGraphics = XGraphics.FromPdfPage( page );
 			// A PNG stream reads as 72 dpi, one point a pixel, so the page image is sized to the page.
 			xGraphics.DrawImage( img, 0, 0, page.Width.Point, page.Height.Point );
+			xGraphics.Dispose();
+			img.Dispose();
+			graphics.Dispose();
+			bitmap.Dispose();
 
 			return document;
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using ThermoLogger.Domain.Service;
 
 namespace ThermoLogger
 {
@@ -21,7 +22,7 @@ namespace ThermoLogger
             {
                 try
                 {
-                    sp.MeltingPoint = Convert.ToDouble(dNode.InnerText);
+                    sp.MeltingPoint = ConvertInvariant.ToDouble(dNode.InnerText);
                 }
                 catch
                 {
@@ -38,7 +39,8 @@ namespace ThermoLogger
             base.WriteXML(solderingMachine, xmlDoc, rootNode);
 
             XmlNode dNode = xmlDoc.CreateElement(rootNode.Prefix, "MeltingTemp", rootNode.NamespaceURI);
-            // ToString also uses the current culture, the same as the read above.
+            // ToString uses the current culture; the read above takes a comma or a point as the
+            // decimal separator, so the value reads back the same under either.
             dNode.InnerText = solderingMachine.MeltingPoint.ToString();
             rootNode.AppendChild(dNode);
         }

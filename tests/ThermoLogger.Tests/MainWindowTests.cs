@@ -169,6 +169,7 @@ public class MainWindowTests
                 Assert.Equal(UsbDeviceMessages.ERROR_READING_FILE, message);
                 Assert.Same(shown, context.Measurement);
             }
+            Assert.Throws<InvalidDataException>(() => new MeasurementService().Get(xml, context));
         }
     }
 

@@ -13,7 +13,7 @@ public class MeasurementFileTests
             .Set(new EnvelopeSetup().GetSample())
             .Set(new BoardSetup().Get())
             .With(3).PointLists().Get();
-        measurement.SolderingPaste = new SolderingPaste { Name = "SAC305", MeltingPoint = 217 };
+        measurement.SolderingPaste = new SolderingPaste { Name = "SAC305", MeltingPoint = 217.5 };
         measurement.Board.Name = "Board A";
         measurement.ValuesPerSecond = 2;
         measurement.MaxInnerTemp = 41.5;
@@ -33,11 +33,16 @@ public class MeasurementFileTests
         var measurement = SampleMeasurement(context);
         string file = TestData.TempFile(".tl5");
 
+        // Saved under a decimal comma, opened under a decimal point.
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         new MeasurementService().Save(file, measurement, context);
         Assert.False(context.IsDocumentModified);
 
         var reopenContext = ApplicationContextService.Create();
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
         var reopened = new MeasurementService().Get(file, reopenContext);
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
         Assert.Equal("Tester", reopenContext.DocumentUserName);
         Assert.Equal(file, reopened.FilePath);
@@ -78,5 +83,8 @@ public class MeasurementFileTests
             Assert.StartsWith(System.IO.Path.GetFileNameWithoutExtension(file), points.Style.Caption);
         });
         Assert.True(active.Reference.PointSets.Last.IsInnerSensor);
+        Assert.True(active.HasReference());
+        // Four points between two samples bring 2 values a second to 10.
+        Assert.Equal(4, new MeasurementNormalizer(active, active.Reference).ValuesPerSecondToAdd);
     }
 }

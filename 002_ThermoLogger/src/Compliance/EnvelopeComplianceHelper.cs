@@ -20,9 +20,10 @@ namespace ThermoLogger.Compliance
         }
 
         /// <summary>
-        /// Adds a lower and an upper point for each item at the same position. A relative Tolerance
-        /// takes precedence; otherwise ToleranceAbs must have a value or .Value throws. For
-        /// example, 240 with a tolerance of 5 gives 235 and 245.
+        /// Adds a lower and an upper point for each item at the same position. A relative Tolerance,
+        /// in percent of the value as in the envelope's carry-over, takes precedence; otherwise
+        /// ToleranceAbs must have a value or .Value throws. For example, 240 with a relative
+        /// tolerance of 5 gives 228 and 252, with an absolute one of 5 gives 235 and 245.
         /// </summary>
         public static ThermoLogger.Envelope ApplyCopmliantData(ThermoLogger.Envelope envelope, EnvelopeData[] data)
         {
@@ -36,8 +37,8 @@ namespace ThermoLogger.Compliance
 
                 if (envelope.Tolerance.HasValue)
                 {
-                    lower.Value = item.edValue - (double)envelope.Tolerance.Value;
-                    upper.Value = item.edValue + (double)envelope.Tolerance.Value;
+                    lower.Value = item.edValue * (1 - 0.01 * (double)envelope.Tolerance.Value);
+                    upper.Value = item.edValue * (1 + 0.01 * (double)envelope.Tolerance.Value);
                 }
                 else
                 {

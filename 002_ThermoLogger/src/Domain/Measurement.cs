@@ -118,11 +118,11 @@ namespace ThermoLogger.Domain
 
 
 		/// <summary>
-		/// Returns true when no reference is set, the opposite of what the name says.
+		/// Returns true when a reference is set.
 		/// </summary>
 		public bool HasReference()
 		{
-			return _reference == null;
+			return _reference != null;
 		}
 		#endregion
 

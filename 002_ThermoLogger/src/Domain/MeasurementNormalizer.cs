@@ -63,10 +63,11 @@ namespace ThermoLogger.Domain
 				_measurementHigh = measurement1;
 			}
 
-			// Splits the difference into a whole part added between every pair of points and a
-			// fraction carried forward. For example, 2.5 gives 2 each time plus 0.5 hang-over.
-			_ValuePerSecondToAdd = (int)System.Math.Floor(ValuesPerSecondDifference);
-			_HangOverPerIteration = ValuesPerSecondDifference - _ValuePerSecondToAdd;
+			// The points to add between every pair are the rate ratio less one, split into a whole
+			// part and a fraction carried forward. For example, 2 and 10 values per second give 4
+			// each time; 2 and 5 give 1 plus 0.5 hang-over.
+			_ValuePerSecondToAdd = (int)System.Math.Floor(_measurementHigh.ValuesPerSecond / _measurementLow.ValuesPerSecond - 1);
+			_HangOverPerIteration = _measurementHigh.ValuesPerSecond / _measurementLow.ValuesPerSecond - 1 - _ValuePerSecondToAdd;
 		}
 
 		public void Start()

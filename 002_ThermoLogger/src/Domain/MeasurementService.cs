@@ -9,6 +9,10 @@ namespace ThermoLogger.Domain
         {
             var reader = new MeasurementReader();
             var measurement = reader.ReadFile(filePath, appContext);
+            // A document without a tlreference element reads as null: it is no measurement, which
+            // the callers report as a file they cannot read.
+            if (measurement == null)
+                throw new System.IO.InvalidDataException(filePath);
             // The path is stored after reading, so it shows where the measurement came from.
             measurement.FilePath = filePath;
             return measurement;

@@ -65,7 +65,7 @@ namespace ThermoLogger.Domain.Setup
         }
         private static Brush GetSomeBrush()
         {
-            return GetSomePen().Brush;
+            return new SolidBrush(GetSomeColor());
         }
         private static Rectangle GetSomeRect(int width, int height)
         {
@@ -82,8 +82,7 @@ namespace ThermoLogger.Domain.Setup
         }
 
         /// <summary>
-        /// Returns a random JPEG test image; the stream position is left at its end, so readers
-        /// must seek to 0 first.
+        /// Returns a random JPEG test image; the stream position is at its start, ready to read.
         /// </summary>
         public static Stream GetImageStream(int width, int height)
         {
@@ -92,9 +91,9 @@ namespace ThermoLogger.Domain.Setup
             graphics.Clear(GetSomeColor());
             for (int i = 0; i < 5; i++)
             {
-                graphics.DrawCurve(GetSomePen(), GetSomePoints(width, height, 50));
-                graphics.FillRectangle(GetSomeBrush(), GetSomeRect(width, height));
-                graphics.FillEllipse(GetSomeBrush(), GetSomeRect(width, height));
+                using (var pen = GetSomePen()) graphics.DrawCurve(pen, GetSomePoints(width, height, 50));
+                using (var brush = GetSomeBrush()) graphics.FillRectangle(brush, GetSomeRect(width, height));
+                using (var brush = GetSomeBrush()) graphics.FillEllipse(brush, GetSomeRect(width, height));
             }
             var stream = new MemoryStream();
             // The image is saved before graphics and bitmap are disposed, as saving needs the
@@ -102,6 +101,7 @@ namespace ThermoLogger.Domain.Setup
             bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
             graphics.Dispose();
             bitmap.Dispose();
+            stream.Seek(0, SeekOrigin.Begin);
             return stream;
         }
     }
