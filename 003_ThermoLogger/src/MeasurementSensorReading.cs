@@ -337,13 +337,13 @@ namespace ThermoLogger
                         _infoWnd.Invalidate();
                         Application.DoEvents();
                         // This waits for the full 80-byte status answer. Each pass sleeps 50 ms,
-                        // and MAXROUND stops it at 5, so it gives up after about 250 ms.
+                        // and MAXROUND stops it at 5, so it gives up after about 250 ms. It
+                        // counts from 0 on every read, also the second on this instance.
+                        MAXROUND = 0;
                         while (_infoWnd.fContinue && comm.RXQueueSize < 80)
                         {
                             Thread.Sleep(50);
                             Application.DoEvents();
-                            // MAXROUND is a field and is never reset, so a second call on the same
-                            // instance starts with the count left by the first call.
                             MAXROUND++;
                             if (MAXROUND == 5)
                             {
@@ -478,7 +478,8 @@ namespace ThermoLogger
                                     {
                                         attempt = 11;
                                     }
-                                    if (round == 10)
+                                    // An answer that checks out on this last pass is kept.
+                                    if (round == 10 && go == false)
                                     {
                                         // A status that never checks out gives no measurement.
                                         readData = null;
@@ -649,6 +650,7 @@ namespace ThermoLogger
                         _infoWnd.InfoText = ResxCommon.LOGGER_READING_STATUS;
                         _infoWnd.Invalidate();
                         Application.DoEvents();
+                        MAXROUND = 0;
                         while (_infoWnd.fContinue && _frmMain.serialPort1.BytesToRead < 80)
                         {
                             Thread.Sleep(50);
@@ -770,7 +772,8 @@ namespace ThermoLogger
                                     {
                                         attempt = 11;
                                     }
-                                    if (round == 10)
+                                    // An answer that checks out on this last pass is kept.
+                                    if (round == 10 && go == false)
                                     {
                                         // A status that never checks out gives no measurement.
                                         readData = null;

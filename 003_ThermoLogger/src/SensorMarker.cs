@@ -107,6 +107,9 @@ namespace ThermoLogger
                         (float)(pMarkerCenter.Y - Math.Round(textsize.Height / 2f)));
                 }
             }
+            brColorBrush.Dispose();
+            brWhiteBrush.Dispose();
+            wp.Dispose();
         }
 
 

@@ -127,10 +127,14 @@ namespace ThermoLogger
 
         /// <summary>
         /// Save is called on all four editors without null checks, which relies on every editor
-        /// being present.
+        /// being present, as in editable mode.
         /// </summary>
         private void frmMasterData_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Read-only view has no edits to save and may lack some editors.
+            if (isReadonly)
+                return;
+
             if (appDataState.AskSaveChanges())
             {
                 _ucEnvelope.Save();

@@ -114,6 +114,7 @@ namespace ThermoLogger {
                         // safely.
                         var bitmap = new Bitmap(ms);
                         CompanyLogo.Image = new Bitmap(bitmap);
+                        bitmap.Dispose();
                     }
                     catch
                     {

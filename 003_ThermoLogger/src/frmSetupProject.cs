@@ -55,6 +55,8 @@ namespace ThermoLogger
         public void ActivateSecondTab()
         {
             tabMain.SelectTab(tabReadData);
+            // Before the dialog is shown the tab control raises no Selecting, so the label is set here.
+            btnNext.Text = ResxFrmMain.frmSetupProj_Back;
         }
 
         private void frmSetupProject_Load(object sender, EventArgs e)
@@ -243,22 +245,22 @@ namespace ThermoLogger
 
         private void btnEnvelopeDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogEnvelopes();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogEnvelopes();
         }
 
         private void btnSolderingMachineDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogSolderingMachines();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogSolderingMachines();
         }
 
         private void btnSolderingPasteDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogSolderingPastes();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogSolderingPastes();
         }
 
         private void btnBoardDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogBoards();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogBoards();
         }
 
         private void cbSolderingMachine_SelectedIndexChanged(object sender, EventArgs e)
@@ -340,12 +342,13 @@ namespace ThermoLogger
         }
 
         /// <summary>
-        /// Selecting fires before the tab changes, so SelectedTab is still the old tab. Leaving the
-        /// read-data tab sets the label to Next, and leaving the other tab sets it to Back.
+        /// Entering the read-data tab sets the label to Back, entering the other tab sets it to
+        /// Next.
         /// </summary>
         private void tabMain_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            if (tabMain.SelectedTab == tabReadData)
+            // e.TabPage is the tab being entered: SelectedTab is still the old one on .NET, already the new one on Mono.
+            if (e.TabPage == tabReadData)
                 btnNext.Text = ResxFrmMain.frmSetupProj_Back;
             else
                 btnNext.Text = ResxFrmMain.frmSetupProj_Next;

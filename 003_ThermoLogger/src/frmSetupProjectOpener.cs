@@ -166,14 +166,17 @@ namespace ThermoLogger
             //Wenn man sich für laden entschieden hat wird das Dokument geladen
             if (setupDlg.LoadedMeasurement != null && setupDlg.LoadedMeasurement.PointSets.Count > 0)
             {
-                // Any exception while opening is ignored, and the selections below are still
-                // applied after the load.
+                // An exception while opening is reported, and the selections below are still
+                // applied to the new measurement.
                 try
                 {
                     _mainForm.OnMeasurement_OpenedOrCreated();
                     _mainForm.MeasurementDisplayService.Open(setupDlg.LoadedMeasurement);
                 }
-                catch { }
+                catch
+                {
+                    MessageBox.Show(ResourceFiles.ResxCommon.ERROR_DATA_READING);
+                }
             }
 
             //Editor setzen

@@ -30,7 +30,8 @@ public class FtdiLoggerTests
         ApplicationContext context;
         using (var mainWindow = ShowMainWindow(out context))
         {
-            Measurement measurement = new MeasurementSensorReading(context, mainWindow).Read();
+            var reading = new MeasurementSensorReading(context, mainWindow);
+            Measurement measurement = reading.Read();
 
             Assert.Equal(2m, measurement.ValuesPerSecond);
             for (int r = 0; r < rows.Length; r++)
@@ -40,6 +41,10 @@ public class FtdiLoggerTests
                 Assert.True(measurement.PointSets[4][r] >= 389);
             }
             Assert.Equal(rows.Length, measurement.ProbeDataBlockList.Count);
+
+            // Read again on the same instance, as after a status wait that timed out.
+            typeof(MeasurementSensorReading).GetField("MAXROUND", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reading, 5);
+            Assert.NotNull(reading.Read());
         }
     }
 

@@ -74,6 +74,21 @@ public class HidLoggerTests
     }
 
     [Fact]
+    public void BlocksAreReadWithoutAProgressReader()
+    {
+        TestData.UseLoggerProfile(Keys, TestData.ProfileRows());
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            var comm = new Comm(mainWindow);
+            comm.Reset();
+            Structs.Messpunkte samples = comm.Read_Data(3);
+            Assert.False(samples.Comm_Error);
+            Assert.Equal(TestData.ProfileRows().Length, samples.Kanal6.Length);
+        }
+    }
+
+    [Fact]
     public void StatusWithABadCheckSumIsACommunicationError()
     {
         TestData.UseLoggerProfile(Keys + ";badstatus=1", TestData.ProfileRows());

@@ -86,6 +86,33 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void TheSetupDialogsNavigationButtonNamesWhereItGoes()
+    {
+        ApplicationContext context;
+        using (var mainWindow = ShowMainWindow(out context))
+        {
+            context.AppData.SolderingMachines.Add(new SolderingMachineSetup().Get());
+            context.AppData.SolderingPastes.Add(new SolderingPaste { Name = "SAC305" });
+            context.AppData.Envelopes.Add(new EnvelopeSetup().GetSample());
+            context.AppData.Boards.Add(new Board { Name = "Board A" });
+            var labels = new System.Collections.Generic.List<string>();
+            // Opened on the read-data tab, as File › Read logger data does; then back and forth.
+            TestData.WithDialog(() => new frmSetupProjectOpener(mainWindow).ShowSetupDlgSecondTab(), dialog =>
+            {
+                var button = (Button)dialog.Controls.Find("btnNext", true).Single();
+                labels.Add(button.Text);
+                button.PerformClick();
+                labels.Add(button.Text);
+                button.PerformClick();
+                labels.Add(button.Text);
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            string back = ThermoLogger.ResourceFiles.ResxFrmMain.frmSetupProj_Back, next = ThermoLogger.ResourceFiles.ResxFrmMain.frmSetupProj_Next;
+            Assert.Equal(new[] { back, next, back }, labels);
+        }
+    }
+
+    [Fact]
     public void PropertiesChangeTheMasterDataAndUserAndKeepTheCurves()
     {
         ApplicationContext context;

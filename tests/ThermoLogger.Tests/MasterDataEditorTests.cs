@@ -80,7 +80,10 @@ public class MasterDataEditorTests : IDisposable
     public void MachineIsCreatedEditedSavedAndLoadedBack()
     {
         var tab = Host(new UcSMachine());
+        var selected = new System.Collections.Generic.List<SolderingMachine>();
+        ((HeaderBase<SolderingMachine>)Header(tab)).OnItemChanged += selected.Add;
         CreateByName(tab, "Reflow 1");
+        Assert.Equal("Reflow 1", selected.Single().Name);
         Find<TextBox>(tab, "txtInformation").Text = "two zones";
         Find<NumericUpDown>(tab, "nudSpeed").Value = 1200;
         var zones = Find<DataGridView>(tab, "dgZones");
@@ -99,6 +102,12 @@ public class MasterDataEditorTests : IDisposable
         Assert.Equal("two zones", machine.Infotext);
         Assert.Equal(20, machine.Speed);
         Assert.Equal(new ZoneList(new[] { 300, 450.5, 0 }, new double[] { 150, 230, 0 }, new double[] { 160, 0, 0 }), machine.Zones);
+
+        // With the last machine deleted there is none to save: an edit elsewhere stays unsaved.
+        Delete(tab, DialogResult.Yes);
+        AppDataState.Instance.SetModified();
+        tab.Save();
+        Assert.True(AppDataState.Instance.IsModified);
     }
 
     [Fact]
@@ -213,6 +222,8 @@ public class MasterDataEditorTests : IDisposable
         {
             Assert.IsType<UcInfoPlaceHolder>(tab.PnlBody.Controls[0]);
             Assert.Empty(Header(tab).ComboBox.Items);
+            // The header's request to save the shown item finds none.
+            TestData.Call(tab, "_header_DoSave");
         }
     }
 
@@ -238,6 +249,9 @@ public class MasterDataEditorTests : IDisposable
         Assert.All(form.Controls.Find("nudMeltingPoint", true).Concat(form.Controls.Find("nudSpeed", true)), c => Assert.False(c.Enabled));
         Assert.True(Find<DataGridView>(form, "dgZones").ReadOnly);
         Assert.False(AppDataState.Instance.IsModified);
-        form.Close();
+        // Closing the view neither saves nor forgets an edit made elsewhere.
+        AppDataState.Instance.SetModified();
+        TestData.WithDialog(form.Close, box => box.DialogResult = DialogResult.Yes);
+        Assert.True(AppDataState.Instance.IsModified);
     }
 }

@@ -50,8 +50,8 @@ public class VcpLoggerTests : IDisposable
         using (var mainWindow = ShowMainWindow(_port, out context))
         {
             Measurement measurement = null;
-            TestData.WithDialog(() => measurement = new MeasurementSensorReading(context, mainWindow).Read_comport(),
-                dialog => dialog.DialogResult = DialogResult.OK, true);
+            var reading = new MeasurementSensorReading(context, mainWindow);
+            TestData.WithDialog(() => measurement = reading.Read_comport(), dialog => dialog.DialogResult = DialogResult.OK, true);
 
             Assert.Equal(2m, measurement.ValuesPerSecond);
             Assert.Equal(rows.Length, measurement.ProbeDataBlockList.Count);
@@ -59,6 +59,11 @@ public class VcpLoggerTests : IDisposable
                 foreach (int k in new[] { 0, 1, 2, 3, 5 })
                     Assert.InRange(measurement.PointSets[k][r], rows[r][k] - 0.05, rows[r][k] + 0.05);
             Assert.False(mainWindow.serialPort1.IsOpen);
+
+            // Read again on the same instance, as after a status wait that timed out.
+            typeof(MeasurementSensorReading).GetField("MAXROUND", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reading, 5);
+            TestData.WithDialog(() => measurement = reading.Read_comport(), dialog => dialog.DialogResult = DialogResult.OK, true);
+            Assert.NotNull(measurement);
         }
     }
 

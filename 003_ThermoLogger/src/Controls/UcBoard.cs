@@ -129,7 +129,7 @@ namespace ThermoLogger.Controls
         //from a outside point of view ... the button is on the header
         private void _header_DoSave()
         {
-            _body.SaveBoard();
+            Save();
         }
 
         private void LoadHeader()
@@ -176,12 +176,13 @@ namespace ThermoLogger.Controls
         }
 
         /// <summary>
-        /// Clearing first keeps exactly one control in the body panel.
+        /// Disposing the shown body first (which takes it off the panel) keeps exactly one
+        /// control in the body panel.
         /// </summary>
         public void LoadBody(UserControl userControl)
         {
             userControl.Dock = DockStyle.Fill;
-            pnlBody.Controls.Clear();
+            while (pnlBody.Controls.Count > 0) pnlBody.Controls[0].Dispose();
             pnlBody.Controls.Add(userControl);
         }
 

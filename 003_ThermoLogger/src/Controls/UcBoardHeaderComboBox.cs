@@ -106,13 +106,13 @@ namespace ThermoLogger.Controls
                     Board board = new Board();
                     board.Infotext = "";
                     board.Name = dlg.tbNewName.Text;
+                    // Stored before it is selected, so the selection change names the new board.
+                    AppData.Boards.Add(board);
 
                     // The list is sorted, so the new name's position is looked up instead of
                     // assumed to be last.
                     cbBoards.Items.Add(board.Name);
                     cbBoards.SelectedIndex = cbBoards.Items.IndexOf(board.Name);
-
-                    AppData.Boards.Add(board);
 
                     RaiseItemAdded(board);
 

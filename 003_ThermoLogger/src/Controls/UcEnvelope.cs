@@ -125,7 +125,7 @@ namespace ThermoLogger.Controls
 
         void _header_DoSave()
         {
-            _body.SaveEnvelope();
+            Save();
         }
 
         /// <summary>
@@ -142,6 +142,8 @@ namespace ThermoLogger.Controls
 
         private void LoadNoEnvelopeBody()
         {
+            // With no band shown there is none to save.
+            _body = null;
             LoadBody(new UcInfoPlaceHolder{ Message = ResourceFiles.ResxFrmMasterData._enve_lblFehler });
         }
 
@@ -171,8 +173,9 @@ namespace ThermoLogger.Controls
         public void LoadBody(UserControl userControl)
         {
             userControl.Dock = DockStyle.Fill;
-            // Clears the panel first, so only one body is shown at a time.
-            pnlBody.Controls.Clear();
+            // Disposes the shown body first, which takes it off the panel, so only one body is
+            // shown at a time.
+            while (pnlBody.Controls.Count > 0) pnlBody.Controls[0].Dispose();
             pnlBody.Controls.Add(userControl);
         }
 

@@ -129,7 +129,7 @@ namespace ThermoLogger.Controls
         //from a outside point of view ... the button is on the header
         private void _header_DoSave()
         {
-            _body.SaveMachine();
+            Save();
         }
 
         private void LoadHeader()
@@ -158,10 +158,11 @@ namespace ThermoLogger.Controls
         }
 
         /// <summary>
-        /// The placeholder is no UcSMachineDetail, so _body keeps the previous detail control.
+        /// The placeholder is no UcSMachineDetail: with no machine shown there is none to save.
         /// </summary>
         private void LoadNoSolderingMachineBody()
         {
+            _body = null;
             LoadBody(new UcInfoPlaceHolder
                          {
                              Message= ResourceFiles.ResxFrmMasterData._soma_lblFehler
@@ -176,12 +177,13 @@ namespace ThermoLogger.Controls
         }
 
         /// <summary>
-        /// Clearing first keeps exactly one control in the body panel.
+        /// Disposing the shown body first (which takes it off the panel) keeps exactly one
+        /// control in the body panel.
         /// </summary>
         public void LoadBody(UserControl userControl)
         {
             userControl.Dock = DockStyle.Fill;
-            pnlBody.Controls.Clear();
+            while (pnlBody.Controls.Count > 0) pnlBody.Controls[0].Dispose();
             pnlBody.Controls.Add(userControl);
         }
 

@@ -106,13 +106,13 @@ namespace ThermoLogger.Controls
                     SolderingMachine solderingMachine = new SolderingMachine();
                     solderingMachine.Infotext = "";
                     solderingMachine.Name = dlg.tbNewName.Text;
+                    // Stored before it is selected, so the selection change names the new machine.
+                    AppData.SolderingMachines.Add(solderingMachine);
 
                     // The list is sorted, so the new name's position is looked up instead of
                     // assumed to be last.
                     cbSolderingMachines.Items.Add(solderingMachine.Name);
                     cbSolderingMachines.SelectedIndex = cbSolderingMachines.Items.IndexOf(solderingMachine.Name);
-
-                    AppData.SolderingMachines.Add(solderingMachine);
 
                     RaiseItemAdded(solderingMachine);
 

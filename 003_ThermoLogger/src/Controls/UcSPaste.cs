@@ -112,7 +112,7 @@ namespace ThermoLogger.Controls
         /// </summary>
         private void _header_DoSave()
         {
-            _body.SavePaste();
+            Save();
         }
 
         private void LoadBody()
@@ -126,6 +126,8 @@ namespace ThermoLogger.Controls
 
         private void LoadNoSolderingPasteBody()
         {
+            // With no paste shown there is none to save.
+            _body = null;
             LoadBody(new UcInfoPlaceHolder { Message = ResxFrmMasterData._sopa_lblFehler });
         }
 
@@ -147,8 +149,8 @@ namespace ThermoLogger.Controls
         /// <param name="body">The solderingpaste</param>
         public void LoadBody(UcSPasteDetail body)
         {
-            // Only this overload updates _body, which Save and DoSave write through. The
-            // UserControl overload and the placeholder leave it unchanged.
+            // Only this overload and the placeholder update _body, which Save and DoSave write
+            // through.
             _body = body;
             LoadBody((UserControl)body);
         }
@@ -161,8 +163,8 @@ namespace ThermoLogger.Controls
         {
             userControl.Dock = DockStyle.Fill;
 
-            // Replaces whatever body was shown before.
-            pnlBody.Controls.Clear();
+            // Replaces whatever body was shown before; disposing it takes it off the panel.
+            while (pnlBody.Controls.Count > 0) pnlBody.Controls[0].Dispose();
             pnlBody.Controls.Add(userControl);
         }
 

@@ -150,7 +150,7 @@ namespace ThermoLogger.HID
             {
                 // Limits progress updates on the UI thread to roughly every 60 blocks, plus the
                 // last block.
-                if (((msReader != null) && (Idx_letzter + 60 < i)) || ((i <= 60) && (Idx_letzter + 60 > i)) || (i == Blocks_to_Read - 1))
+                if ((msReader != null) && ((Idx_letzter + 60 < i) || ((i <= 60) && (Idx_letzter + 60 > i)) || (i == Blocks_to_Read - 1)))
                 {
                     if (i != 0)
                     {
