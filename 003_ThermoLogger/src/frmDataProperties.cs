@@ -192,22 +192,22 @@ namespace ThermoLogger
 
         private void btnEnvelopeDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogEnvelopes();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogEnvelopes();
         }
 
         private void btnSolderingMachineDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogSolderingMachines();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogSolderingMachines();
         }
 
         private void btnSolderingPasteDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogSolderingPastes();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogSolderingPastes();
         }
 
         private void btnBoardDetail_Click(object sender, EventArgs e)
         {
-            GetFrmMasterData().ShowDialogBoards();
+            using (var masterData = GetFrmMasterData()) masterData.ShowDialogBoards();
         }
 
         /// <summary>
