@@ -66,8 +66,9 @@ namespace ThermoLogger.Domain
 			// The points to add between every pair are the rate ratio less one, split into a whole
 			// part and a fraction carried forward. For example, 2 and 10 values per second give 4
 			// each time; 2 and 5 give 1 plus 0.5 hang-over.
-			_ValuePerSecondToAdd = (int)System.Math.Floor(_measurementHigh.ValuesPerSecond / _measurementLow.ValuesPerSecond - 1);
-			_HangOverPerIteration = _measurementHigh.ValuesPerSecond / _measurementLow.ValuesPerSecond - 1 - _ValuePerSecondToAdd;
+			decimal pointsPerPair = _measurementHigh.ValuesPerSecond / _measurementLow.ValuesPerSecond - 1;
+			_ValuePerSecondToAdd = (int)System.Math.Floor(pointsPerPair);
+			_HangOverPerIteration = pointsPerPair - _ValuePerSecondToAdd;
 		}
 
 		public void Start()
