@@ -29,7 +29,7 @@ namespace Thermologger.Chart
 		public byte EnvelopeBrushAlpha
 		{
 			get { return _EnvelopeBrushColor.A; }
-			set { _EnvelopeBrushColor = Color.FromArgb(((int) value), _EnvelopeBrushColor); }
+			set { _EnvelopeBrushColor = Color.FromArgb(value, _EnvelopeBrushColor); }
 		}
 
 		public Color EnvelopePenColor
@@ -41,7 +41,7 @@ namespace Thermologger.Chart
 		public byte EnvelopePenAlpha
 		{
 			get { return _EnvelopeColor.A; }
-			set { _EnvelopeColor = Color.FromArgb(((int) value), _EnvelopeColor); }
+			set { _EnvelopeColor = Color.FromArgb(value, _EnvelopeColor); }
 		}
 
 		public DrawerEnvelope(ExtChart chart)
@@ -63,7 +63,7 @@ namespace Thermologger.Chart
 				foreach (EnvelopeData ed in envelope.LowerDataList)
 				{
 					ptsLower.Add(new PointF(
-						(pid.DrawingCanvas.Left + (int) Math.Round(((double) (ed.Position / (10d / _chart.TickDivisor)) - _chart.GridStart.X)*pid.DrawingScale.X)),
+						(pid.DrawingCanvas.Left + (int) Math.Round((ed.Position / (10d / _chart.TickDivisor) - _chart.GridStart.X)*pid.DrawingScale.X)),
 						(pid.DrawingCanvas.Height + pid.DrawingCanvas.Top + (int) Math.Round(_chart.GridStart.Y*pid.DrawingScale.Y) - (int) Math.Round(ed.Value*pid.DrawingScale.Y))
 						));
 				}
@@ -71,19 +71,19 @@ namespace Thermologger.Chart
 				foreach (EnvelopeData ed in envelope.UpperDataList)
 				{
 					ptsUpper.Add(new PointF(
-						(pid.DrawingCanvas.Left + (int) Math.Round(((double) (ed.Position / (10d / _chart.TickDivisor)) - _chart.GridStart.X)*pid.DrawingScale.X)),
+						(pid.DrawingCanvas.Left + (int) Math.Round((ed.Position / (10d / _chart.TickDivisor) - _chart.GridStart.X)*pid.DrawingScale.X)),
 						(pid.DrawingCanvas.Height + pid.DrawingCanvas.Top + (int) Math.Round(_chart.GridStart.Y*pid.DrawingScale.Y) - (int) Math.Round(ed.Value*pid.DrawingScale.Y))
 						));
 				}
 
 				// Closing corners run from the last curve point up to the canvas top, then back
 				// over the first point, so the fill covers the area above the upper curve.
-				ptsUpper.Add(new PointF(ptsUpper[ptsUpper.Count - 1].X, (float) pid.DrawingCanvas.Top));
+				ptsUpper.Add(new PointF(ptsUpper[ptsUpper.Count - 1].X, pid.DrawingCanvas.Top));
 				// The lower region is closed at Top plus Bottom, which lies below the canvas, and
 				// relies on clipping to end at the visible edge.
-				ptsLower.Add(new PointF(ptsLower[ptsLower.Count - 1].X, (float) (pid.DrawingCanvas.Top + pid.DrawingCanvas.Bottom)));
-				ptsUpper.Add(new PointF(ptsUpper[0].X, (float) pid.DrawingCanvas.Top));
-				ptsLower.Add(new PointF(ptsLower[0].X, (float) (pid.DrawingCanvas.Top + pid.DrawingCanvas.Bottom)));
+				ptsLower.Add(new PointF(ptsLower[ptsLower.Count - 1].X, pid.DrawingCanvas.Top + pid.DrawingCanvas.Bottom));
+				ptsUpper.Add(new PointF(ptsUpper[0].X, pid.DrawingCanvas.Top));
+				ptsLower.Add(new PointF(ptsLower[0].X, pid.DrawingCanvas.Top + pid.DrawingCanvas.Bottom));
 
 				ptsUpper.Add(ptsUpper[0]);
 				ptsLower.Add(ptsLower[0]);

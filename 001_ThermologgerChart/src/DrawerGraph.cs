@@ -42,19 +42,17 @@ namespace Thermologger.Chart
 				}
 				else
 				{
-					double iDrawingScaleX = 0.0;
-					double iDrawingScaleY = 0.0;
-
-					iDrawingScaleY = pid.DrawingScale.Y;
+					double drawingScaleX;
+					double drawingScaleY = pid.DrawingScale.Y;
 					if (pl.IsReference)
 					{
 						// Reference curves are stretched horizontally by their own RefScale
 						// factor.
-						iDrawingScaleX = (pid.DrawingScale.X*pl.RefScale);
+						drawingScaleX = (pid.DrawingScale.X*pl.RefScale);
 					}
 					else
 					{
-						iDrawingScaleX = pid.DrawingScale.X;
+						drawingScaleX = pid.DrawingScale.X;
 					}
 
 					if (pl.HasValues && pl.Style.Enabled && pl.Style.Visible)
@@ -68,13 +66,13 @@ namespace Thermologger.Chart
 						// line reaches the right edge.
 						int sopEnd = Math.Min(pl.Count, (int) (_visibleCanvasSize.Width / pl.RefScale) + sopStart + 1);
 						int sopCount = sopStart > 0 ? sopEnd - sopStart : sopEnd;
-						DrawNewVersion(pid, pl, sopStart, sopEnd, sopCount, iDrawingScaleX, iDrawingScaleY, penData, g);
+						DrawCurve(pid, pl, sopStart, sopEnd, sopCount, drawingScaleX, drawingScaleY, penData, g);
 					}
 				}
 			}
 		}
 
-		private void DrawNewVersion(PaintInfoData pid, PointList points, int sopStart, int sopEnd, int sopCount, double pScaleX, double pScaleY, Pen penData, Graphics graphicSurface)
+		private void DrawCurve(PaintInfoData pid, PointList points, int sopStart, int sopEnd, int sopCount, double pScaleX, double pScaleY, Pen penData, Graphics graphicSurface)
 		{
 			if (sopCount > 1)
 			{

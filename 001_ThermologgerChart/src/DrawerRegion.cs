@@ -28,7 +28,7 @@ namespace Thermologger.Chart
 		public byte SelectionBrushAlpha
 		{
 			get { return _SelectionBrushColor.A; }
-			set { _SelectionBrushColor = Color.FromArgb(((int) value), _SelectionBrushColor); }
+			set { _SelectionBrushColor = Color.FromArgb(value, _SelectionBrushColor); }
 		}
 
 		public Color SelectionPenColor
@@ -40,7 +40,7 @@ namespace Thermologger.Chart
 		public byte SelectionPenAlpha
 		{
 			get { return _SelectionPenColor.A; }
-			set { _SelectionPenColor = Color.FromArgb(((int) value), _SelectionPenColor); }
+			set { _SelectionPenColor = Color.FromArgb(value, _SelectionPenColor); }
 		}
 
 		public DrawerRegion(ExtChart chart)

@@ -61,10 +61,10 @@ namespace Thermologger.Chart
 
             // Number of grid steps that fit across the canvas. At width 800, unit 500 and scale
             // 0.4, that is ceil(800/200) = 4.
-            XScaleCount = (int)Math.Ceiling((float)_pid.DrawingCanvas.Width / (MinXScaleUnit * _pid.DrawingScale.X));
+            XScaleCount = (int)Math.Ceiling(_pid.DrawingCanvas.Width / (MinXScaleUnit * _pid.DrawingScale.X));
             // Index of the first unit multiple at or after GridStart.X, so lines line up with data
             // units and not with the canvas edge.
-            XScaleCountOffset = (int)Math.Ceiling((double)(_chart.GridStart.X / MinXScaleUnit));
+            XScaleCountOffset = (int)Math.Ceiling(_chart.GridStart.X / MinXScaleUnit);
 
             for (int i = XScaleCountOffset; i < XScaleCount + XScaleCountOffset; i++)
             {
@@ -94,8 +94,8 @@ namespace Thermologger.Chart
 
                     // The label is the unit position divided by TickDivisor, so it can be
                     // fractional.
-                    double sTick = (double)i * MinXScaleUnit / (double)_chart.TickDivisor;
-                    _graphics.DrawString(sTick.ToString(), _chart.FontType, SystemBrushes.ControlText, new PointF((float)(x + _pid.DrawingCanvas.Left), (float)_pid.DrawingCanvas.Bottom + 12), format);
+                    double sTick = (double)i * MinXScaleUnit / _chart.TickDivisor;
+                    _graphics.DrawString(sTick.ToString(), _chart.FontType, SystemBrushes.ControlText, new PointF((float)(x + _pid.DrawingCanvas.Left), _pid.DrawingCanvas.Bottom + 12), format);
                 }
             }
 
@@ -105,15 +105,15 @@ namespace Thermologger.Chart
             int minXScaleTick = (int)Math.Ceiling((double)MinXScaleUnit / 10);
 
             // Minor ticks closer than 3 pixels apart are left out.
-            if ((float)minXScaleTick * _pid.DrawingScale.X < 3)
+            if (minXScaleTick * _pid.DrawingScale.X < 3)
                 minXScaleTick = 0;
 
             if(minXScaleTick > 0)
             {
-                int xScaleTickCount = (int)Math.Ceiling((float)_pid.DrawingCanvas.Width / ((float)minXScaleTick * _pid.DrawingScale.X));
+                int xScaleTickCount = (int)Math.Ceiling(_pid.DrawingCanvas.Width / (minXScaleTick * _pid.DrawingScale.X));
                 // This overwrites the major offset with the minor one, so DrawHorizontal must run
                 // again before this method is called again.
-                XScaleCountOffset = (int)Math.Ceiling((double)(_chart.GridStart.X / minXScaleTick));
+                XScaleCountOffset = (int)Math.Ceiling(_chart.GridStart.X / minXScaleTick);
 
                 for (int i = XScaleCountOffset; i < xScaleTickCount + XScaleCountOffset; i++)
                 {
@@ -127,7 +127,7 @@ namespace Thermologger.Chart
         }
 
 
-        public void DrawVerticale()
+        public void DrawVertical()
         {
             // The Y axis uses the same lookup as X, with a shorter table. Any scale above 15 falls
             // through to unit 1.
@@ -144,8 +144,8 @@ namespace Thermologger.Chart
             // DrawVerticalMarkers.
             _minYScaleTicks = (int)Math.Ceiling(_minYScaleUnit / 10.0);
 
-            _yScaleCount = (int)Math.Ceiling(_pid.DrawingCanvas.Height / ((float)_minYScaleUnit * _pid.DrawingScale.Y));
-            _yScaleCountOffset = (int)Math.Ceiling((double)(_chart.GridStart.Y / _minYScaleUnit));
+            _yScaleCount = (int)Math.Ceiling(_pid.DrawingCanvas.Height / (_minYScaleUnit * _pid.DrawingScale.Y));
+            _yScaleCountOffset = (int)Math.Ceiling(_chart.GridStart.Y / _minYScaleUnit);
 
             for (int i = _yScaleCountOffset; i < _yScaleCount + _yScaleCountOffset; i++)
             {
@@ -160,7 +160,7 @@ namespace Thermologger.Chart
 
         /// <summary>
         /// Relies on the _minYScale*, _yScaleCount and _yScaleCountOffset fields set by
-        /// DrawVerticale.
+        /// DrawVertical.
         /// </summary>
         public void DrawVerticalMarkers()
         {
@@ -168,7 +168,6 @@ namespace Thermologger.Chart
                 _minYScaleTicks = 0;
 
             StringFormat format = new StringFormat();
-            SizeF textSize = new SizeF();
 
             Pen pen = new Pen(Color.Black, 1);
 
@@ -182,7 +181,7 @@ namespace Thermologger.Chart
                     _graphics.DrawLine(pen, _pid.DrawingCanvas.Left, (int)(_pid.DrawingCanvas.Bottom - y), _pid.DrawingCanvas.Left - 10, (int)(_pid.DrawingCanvas.Bottom - y));
 
                     int s = i * _minYScaleUnit;
-                    textSize = _graphics.MeasureString(s.ToString(), _chart.FontType, 0, format);
+                    SizeF textSize = _graphics.MeasureString(s.ToString(), _chart.FontType, 0, format);
                     // Labels are right-aligned by hand: measured width plus a 12 pixel gap to the
                     // left of the axis.
                     _graphics.DrawString(s.ToString(), _chart.FontType, SystemBrushes.ControlText, new PointF(_pid.DrawingCanvas.Left - textSize.Width - 12, (float)(_pid.DrawingCanvas.Bottom - y)), format);
@@ -191,10 +190,10 @@ namespace Thermologger.Chart
 
             if(_minYScaleTicks > 0)
             {
-                int yScaleTickCount = (int)Math.Ceiling((double)(_pid.DrawingCanvas.Height / ((float)_minYScaleTicks * _pid.DrawingScale.Y)));
-                // This overwrites the major Y offset, so DrawVerticale must run again before this
+                int yScaleTickCount = (int)Math.Ceiling(_pid.DrawingCanvas.Height / (_minYScaleTicks * _pid.DrawingScale.Y));
+                // This overwrites the major Y offset, so DrawVertical must run again before this
                 // method is called again.
-                _yScaleCountOffset = (int)Math.Ceiling((double)(_chart.GridStart.Y / _minYScaleTicks));
+                _yScaleCountOffset = (int)Math.Ceiling(_chart.GridStart.Y / _minYScaleTicks);
 
                 for (int i = _yScaleCountOffset; i < yScaleTickCount + _yScaleCountOffset; i++)
                 {

@@ -58,8 +58,7 @@ namespace Thermologger.Chart
 					i++;
 				}
 
-				var dashValues = new Single[] { 5, 5 };
-				penZone.DashPattern = dashValues;
+				penZone.DashPattern = new Single[] { 5, 5 };
 
 				i = 0;
 				while (i < zoneCoordPos.Length)
@@ -146,7 +145,7 @@ namespace Thermologger.Chart
 						double[] tempsTop = zones.GetTempsTop();
 						double[] tempsBottom = zones.GetTempsBottom();
 						//painting capture
-						string name = Convert.ToString((i + 1));
+						string name = Convert.ToString(i + 1);
 						SizeF nameSize = graphics.MeasureString(name, fontZoneNumber, 0, drawFormat);
 						SizeF numberSize = new SizeF(0, 0);
 

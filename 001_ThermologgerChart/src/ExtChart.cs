@@ -478,7 +478,7 @@ namespace Thermologger.Chart
             {
                 // The X start is stored as an int, rounded away from fractions, so horizontal
                 // scrolling moves in whole grid units. The Y start keeps its fraction.
-                _GridStartX = Convert.ToInt32(Math.Round((double)(value.X)));
+                _GridStartX = Convert.ToInt32(Math.Round(value.X));
                 _GridStartY = value.Y;
             }
         }
@@ -528,7 +528,7 @@ namespace Thermologger.Chart
             {
                 // Floor is used so only grid units that fit completely are counted. The value uses
                 // GridScale alone, without the component scale.
-                return new Point((int)Math.Floor((double)(CanvasSize.Width / _GridScale.X)), (int)Math.Floor((double)CanvasSize.Height / (double)_GridScale.Y));
+                return new Point((int)Math.Floor(CanvasSize.Width / _GridScale.X), (int)Math.Floor((double)CanvasSize.Height / (double)_GridScale.Y));
             }
         }
 
@@ -577,8 +577,8 @@ namespace Thermologger.Chart
             // the canvas, for example a canvas 500 wide with maxPoint.X 100 gives 5. When it is
             // off, the factor is 1 and only GridScale applies. A maxPoint component of 0 yields
             // infinity.
-            return new PointF(m_UseComponentScaleX ? (float)CanvasSize.Width / (float)maxPoint.X : 1f,
-                m_UseComponentScaleY ? (float)CanvasSize.Height / (float)maxPoint.Y : 1f);
+            return new PointF(m_UseComponentScaleX ? (float)CanvasSize.Width / maxPoint.X : 1f,
+                m_UseComponentScaleY ? (float)CanvasSize.Height / maxPoint.Y : 1f);
         }
 
         /// <summary>  
@@ -631,9 +631,8 @@ namespace Thermologger.Chart
         public SizeF GetBestScale(SizeF ScaleDimensions)
         {
             // A zero grid dimension gives infinity here. This value is not checked.
-            SizeF retValue = new SizeF(CanvasSize.Width / ScaleDimensions.Width,
+            return new SizeF(CanvasSize.Width / ScaleDimensions.Width,
                 CanvasSize.Height / ScaleDimensions.Height);
-            return retValue;
         }
 
         /// <summary>
@@ -679,7 +678,7 @@ namespace Thermologger.Chart
             PointF comp = GetComponentScale();
             return new Point()
             {
-                X = (Convert.ToInt32(Math.Round((double)((x - _GridStartX) * GridScale.X * comp.X)) + m_MarginLeft + this.Left)),
+                X = (Convert.ToInt32(Math.Round((x - _GridStartX) * GridScale.X * comp.X)) + m_MarginLeft + this.Left),
                 Y = (int)(this.Height - m_MarginBottom - Math.Round(y * GridScale.Y * comp.Y))
             };
         }
@@ -738,8 +737,7 @@ namespace Thermologger.Chart
         /// <returns></returns>
         public Rectangle GetDrawingCanvasRect()
         {
-            Rectangle r = new Rectangle(this.Left, this.Top, this.Width, this.Height);
-            return GetDrawingCanvasRect(r);
+            return GetDrawingCanvasRect(new Rectangle(this.Left, this.Top, this.Width, this.Height));
         }
 
         /// <summary>
@@ -864,11 +862,11 @@ namespace Thermologger.Chart
 
                 Brush whiteBrush = SystemBrushes.ControlLightLight;
                 Brush shadowBrush = SystemBrushes.ControlDark;
-                Pen shadowPen = new Pen(Color.FromArgb(128, 128, 128), 1);
+                Pen graphPen = new Pen(Color.FromArgb(128, 128, 128), 1);
 
                 DrawerScale scaleDrawer = new DrawerScale(graphics, this, pid);
                 scaleDrawer.DrawHorizontal();
-                scaleDrawer.DrawVerticale();
+                scaleDrawer.DrawVertical();
 
                 //zonenummern 
                 int[] zonesXY = _drawerZone.DrawBorders(graphics, pid);
@@ -900,7 +898,7 @@ namespace Thermologger.Chart
                 // The DrawerGraph is still created when data is hidden, but nothing is drawn with
                 // it.
                 if (! this._HideChartData)
-                    drawer.DrawGraph(pid, graphics, shadowPen);
+                    drawer.DrawGraph(pid, graphics, graphPen);
 
                 //die rote Markierung
                 if (_selectedRegion.IsSet)
@@ -935,9 +933,7 @@ namespace Thermologger.Chart
                 //Beschriftung der X-Achse
                 string caption = _CaptionX;
 
-                SizeF captionSize = new SizeF();
-
-                captionSize = graphics.MeasureString(caption, FontType, 0, format);
+                SizeF captionSize = graphics.MeasureString(caption, FontType, 0, format);
                 // Each caption is drawn twice in the highlight colour, offset by one pixel, and
                 // then once in the shadow colour. This gives an embossed look, so the order of the
                 // three calls matters.
@@ -968,7 +964,7 @@ namespace Thermologger.Chart
                     new PointF(pid.DrawingCanvas.Left - captionMargin.Width - captionSize.Width + _CaptionYOffset.X, pid.DrawingCanvas.Top + _CaptionYOffset.Y), format);
 
                 chartBackgroundBrush.Dispose();
-                shadowPen.Dispose();
+                graphPen.Dispose();
                 scaleDrawer.Dispose();
                 format.Dispose();
             }
@@ -1144,7 +1140,7 @@ namespace Thermologger.Chart
 
         public void SetHScrollBarToGridPos()
         {
-            int nGridNewPos=0;
+            int nGridNewPos;
             if (hScrollBar.Maximum <= hScrollBar.Minimum)
             {
                 // With an empty bar range, the target is centred: (GridMax - visible) / 2.
@@ -1168,7 +1164,7 @@ namespace Thermologger.Chart
 
         public void SetVScrollBarToGridPos()
         {
-            int nGridNewPos = 0;
+            int nGridNewPos;
             if (vScrollBar.Maximum <= vScrollBar.Minimum)
             {
                 nGridNewPos = (int)Math.Round((GridMax.Y - VisibleCanvasSize.Height) / 2.0);
@@ -1177,8 +1173,8 @@ namespace Thermologger.Chart
             {
                 // The bar runs from -GridMax.Y (Minimum) to 0: its value is the negated grid start
                 // less the visible height, as in UpdateVScrollBarPos, here less the centre offset.
-                double horzRelRatio = GridStart.Y / GridMax.Y;
-                nGridNewPos = (int)Math.Round(horzRelRatio * vScrollBar.Minimum - vScrollBar.LargeChange * 1.5);
+                double vertRelRatio = GridStart.Y / GridMax.Y;
+                nGridNewPos = (int)Math.Round(vertRelRatio * vScrollBar.Minimum - vScrollBar.LargeChange * 1.5);
             }
 
             if (nGridNewPos >= vScrollBar.Minimum && nGridNewPos <= vScrollBar.Maximum)
@@ -1194,8 +1190,8 @@ namespace Thermologger.Chart
 
             AdjustScrollBarObjects();
 
-            // horzRelRatio speichert die letzte relative Position 
-            double horzRelRatio;
+            // relRatio speichert die letzte relative Position 
+            double relRatio;
             // nGridNewPos speichert den neuen Wert der Gridposition
             int nGridNewPos;
 
@@ -1203,17 +1199,16 @@ namespace Thermologger.Chart
             if (VisibleCanvasSize.Width < GridMax.X && VisibleCanvasSize.Width > 0)
             {
                 //-den letzten Wert des Balken dividiert durch das Maximum
-                horzRelRatio = hScrollBar.Maximum > 0 ? ((hScrollBar.LargeChange / 2.0) + hScrollBar.Value) / hScrollBar.Maximum : .5;
+                relRatio = hScrollBar.Maximum > 0 ? ((hScrollBar.LargeChange / 2.0) + hScrollBar.Value) / hScrollBar.Maximum : .5;
                 UpdateHScrollBarSlider();
 
-                nGridNewPos = 0;
                 if (hScrollBar.Maximum <= hScrollBar.Minimum)
                 {
                     nGridNewPos = (int)Math.Round((GridMax.X - VisibleCanvasSize.Width) / 2.0);
                 }
                 else
                 {
-                    nGridNewPos = (int)Math.Round(horzRelRatio * hScrollBar.Maximum - hScrollBar.LargeChange / 2.0);
+                    nGridNewPos = (int)Math.Round(relRatio * hScrollBar.Maximum - hScrollBar.LargeChange / 2.0);
                 }
                 UpdateHScrollBarPos(nGridNewPos);
             }
@@ -1230,14 +1225,13 @@ namespace Thermologger.Chart
                 // Minimum and LargeChange. That keeps the view at the same proportional spot when
                 // the control is resized. If the range is empty, the ratio falls back to 0.5
                 // (centre).
-                horzRelRatio = nVertRange > 0 ? (Math.Abs(vScrollBar.Value) - vScrollBar.LargeChange) / (double)(nVertRange - vScrollBar.LargeChange) : .5;
+                relRatio = nVertRange > 0 ? (Math.Abs(vScrollBar.Value) - vScrollBar.LargeChange) / (double)(nVertRange - vScrollBar.LargeChange) : .5;
 
                 //refreshes the marker
                 UpdateVScrollBarSlider();
 
                 //neue Position des Graphen wird festgelegt
 
-                nGridNewPos = 0;
                 if (vScrollBar.Maximum <= vScrollBar.Minimum)
                 {
                     nGridNewPos = (int)Math.Round((GridMax.Y - VisibleCanvasSize.Height) / 2.0);
@@ -1248,7 +1242,7 @@ namespace Thermologger.Chart
                     // The saved ratio is mapped back onto the new range; it is already a grid
                     // position share, and UpdateVScrollBarPos adds LargeChange itself and
                     // clamps the result to GridMin.Y..GridMax.Y.
-                    nGridNewPos = (int)Math.Round(horzRelRatio * (nVertRange - vScrollBar.LargeChange));
+                    nGridNewPos = (int)Math.Round(relRatio * (nVertRange - vScrollBar.LargeChange));
                 }
                 UpdateVScrollBarPos(nGridNewPos);
             }
