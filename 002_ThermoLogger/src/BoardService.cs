@@ -12,17 +12,17 @@ namespace ThermoLogger
 	{
         public override Board ReadXML(XmlDocument xmlDoc, XmlNamespaceManager nsm, XmlNode rootNode)
 		{
-            var machine = base.ReadXML(xmlDoc, nsm, rootNode);
+            var board = base.ReadXML(xmlDoc, nsm, rootNode);
 			// The name is optional; without the attribute the name from the base read stays.
 			if(rootNode.Attributes["name"]!=null)
-                machine.Name = rootNode.Attributes["name"].InnerText;
+                board.Name = rootNode.Attributes["name"].InnerText;
 				
 			//read sensors
 			XmlNodeList sensors = rootNode.SelectNodes(rootNode.Prefix+":sensor", nsm);
 			if(sensors!=null)
 			{
 			    var names = new List<string>();
-                var poss = new List<PointF>();
+                var positions = new List<PointF>();
 				foreach(XmlNode node in sensors)
 				{
 					// Sensors without a name are skipped entirely, so names and positions stay the
@@ -37,14 +37,14 @@ namespace ThermoLogger
 							position.X = (float)ConvertInvariant.ToDouble(node.Attributes["posX"].InnerText);
 							position.Y = (float)ConvertInvariant.ToDouble(node.Attributes["posY"].InnerText);
 						}
-						poss.Add(position);
+						positions.Add(position);
 					} 
 				}
-				machine.SensorNames = names.ToArray();
-				machine.SensorPositions = poss.ToArray();
+				board.SensorNames = names.ToArray();
+				board.SensorPositions = positions.ToArray();
 			}
 			
-			//bitmap for machine view in diagram
+			//bitmap for board view in diagram
             XmlNode bitmapNode = rootNode.SelectSingleNode(rootNode.Prefix + ":bitmap", nsm);
 			if(bitmapNode != null)
 			{
@@ -56,46 +56,46 @@ namespace ThermoLogger
                     // The Bitmap is copied so the image no longer depends on the stream, which is
                     // disposed at the end of the using block.
                     var tempBitmap = new Bitmap(stream);
-                    machine.Image = new Bitmap(tempBitmap);
+                    board.Image = new Bitmap(tempBitmap);
                     tempBitmap.Dispose();
 				}
 			}            
 
-			return machine;
+			return board;
 		}
 		
-		public override void WriteXML(Board solderingMachine, XmlDocument xmlDoc, XmlNode rootNode)
+		public override void WriteXML(Board board, XmlDocument xmlDoc, XmlNode rootNode)
         {
-            base.WriteXML(solderingMachine, xmlDoc, rootNode);
+            base.WriteXML(board, xmlDoc, rootNode);
             XmlNode currentNode = null;
 			
 			//write sensors
-			if (solderingMachine.SensorNames != null)
+			if (board.SensorNames != null)
 			{
 				// SensorPositions must have at least as many entries as SensorNames, or indexing
 				// throws.
-				for (int i=0;  i<solderingMachine.SensorNames.Length; i++)
+				for (int i=0;  i<board.SensorNames.Length; i++)
 				{
 					currentNode = xmlDoc.CreateElement(rootNode.Prefix, "sensor", rootNode.NamespaceURI);
 					currentNode.Attributes.Append( xmlDoc.CreateAttribute("name") );
-					currentNode.Attributes["name"].InnerText = solderingMachine.SensorNames[i];
+					currentNode.Attributes["name"].InnerText = board.SensorNames[i];
 					//optional
 					currentNode.Attributes.Append( xmlDoc.CreateAttribute("posX") );
 					// Coordinates are written with the current culture; reading takes a comma or a
 					// point as the decimal separator, so they read back the same under either.
-					currentNode.Attributes["posX"].InnerText = solderingMachine.SensorPositions[i].X.ToString();
+					currentNode.Attributes["posX"].InnerText = board.SensorPositions[i].X.ToString();
 					currentNode.Attributes.Append( xmlDoc.CreateAttribute("posY") );
-					currentNode.Attributes["posY"].InnerText = solderingMachine.SensorPositions[i].Y.ToString();
+					currentNode.Attributes["posY"].InnerText = board.SensorPositions[i].Y.ToString();
 					rootNode.AppendChild(currentNode);
 				}
 			}
-			if(solderingMachine.Image == null) 
+			if(board.Image == null) 
 				return;
 			//write bitmap data
 			var stream = new MemoryStream();
             // Saved as JPEG, so the image is stored lossy and changes slightly on each save and
             // load round trip.
-            solderingMachine.Image.Save(stream, ImageFormat.Jpeg); 
+            board.Image.Save(stream, ImageFormat.Jpeg); 
             stream.Seek(0, SeekOrigin.Begin);
             var bytes = stream.ToArray();
             

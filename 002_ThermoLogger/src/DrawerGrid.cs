@@ -102,7 +102,7 @@ namespace ThermoLogger
             // the start appears.
             if (selectedRegion.HasEnd())
             {
-                _graphics.DrawString(selectedRegion.LenghInSeconds.ToString("0.0") + " [s]", _rowStdFont,
+                _graphics.DrawString(selectedRegion.LengthInSeconds.ToString("0.0") + " [s]", _rowStdFont,
                                      Brushes.Black, cells[3], _cellFormat[_cellAlignment[3]]);
                 _graphics.DrawString(selectedRegion.EndInSeconds.ToString("0.0") + " [s]", _rowStdFont,
                                      Brushes.Black, cells[5], _cellFormat[_cellAlignment[5]]);
@@ -139,7 +139,7 @@ namespace ThermoLogger
             rectShadow.Inflate(SettingsExport.LineWidth, SettingsExport.LineWidth / 2);
             rectShadow.Offset(0, SettingsExport.LineWidth / 2);
 
-            using (var brush = new SolidBrush(SettingsExport.MeduimGray))
+            using (var brush = new SolidBrush(SettingsExport.MediumGray))
                 _graphics.FillRectangle(brush, rectShadow);
 
             // Even row indices get light gray, odd ones white.
@@ -210,7 +210,7 @@ namespace ThermoLogger
                                                  cells[cells.Length - 1].Right - cells[0].Left,
                                                  cells[cells.Length - 1].Bottom - cells[0].Top);
             fullRect.Inflate(SettingsExport.LineWidth, SettingsExport.LineWidth);
-            using (var brush = new SolidBrush(SettingsExport.MeduimGray))
+            using (var brush = new SolidBrush(SettingsExport.MediumGray))
                 _graphics.FillRectangle(brush, fullRect);
 
             for (int i = 0; i < headerTitles.Length; i++)

@@ -28,22 +28,22 @@ namespace ThermoLogger
 		public void DrawPage(PageProperties pageProperties, Graphics graphics)
 		{
 			DrawerStructure pageStructure = new DrawerStructure(graphics, pageProperties.MarginBounds);
-			DrawerHeader headerModal = new DrawerHeader(graphics, pageStructure, _settingsMutable);
-			DrawerGrid gridModal = new DrawerGrid(graphics, pageStructure, _chart);
+			DrawerHeader headerDrawer = new DrawerHeader(graphics, pageStructure, _settingsMutable);
+			DrawerGrid gridDrawer = new DrawerGrid(graphics, pageStructure, _chart);
 
 			pageStructure.FillBackGround(pageProperties);
-			headerModal.DrawTitle();
-			headerModal.DrawLogo();
+			headerDrawer.DrawTitle();
+			headerDrawer.DrawLogo();
 
-			headerModal.DrawContentTitle(pageStructure.InfoRect, ResxCommon._print_usicht);
-			headerModal.DrawContentTitle(pageStructure.ChartRect, ResxCommon._print_tempverlauf);
-			headerModal.DrawContentTitle(pageStructure.ImageRect, ResxCommon._print_anordnung);
+			headerDrawer.DrawContentTitle(pageStructure.InfoRect, ResxCommon._print_usicht);
+			headerDrawer.DrawContentTitle(pageStructure.ChartRect, ResxCommon._print_tempverlauf);
+			headerDrawer.DrawContentTitle(pageStructure.ImageRect, ResxCommon._print_anordnung);
 
 			// Summary and grid get the same content rectangle, so the grid is drawn over the
 			// summary text.
-			headerModal.DrawSummary(pageStructure.GetContentRectangle(pageStructure.InfoRect));
+			headerDrawer.DrawSummary(pageStructure.GetContentRectangle(pageStructure.InfoRect));
 
-			gridModal.DrawGrid(pageStructure.GetContentRectangle(pageStructure.InfoRect));
+			gridDrawer.DrawGrid(pageStructure.GetContentRectangle(pageStructure.InfoRect));
 
 			Rectangle chartRect = pageStructure.GetContentRectangle(pageStructure.ChartRect);
 			chartRect.Offset(SettingsExport.ChartOffset, 0);
@@ -61,7 +61,7 @@ namespace ThermoLogger
 				// frame, then shrinks the image by the border on every side.
 				double scale = (double)imageRect.Width / (double)_measurement.Board.Image.Width < (double)imageRect.Height / (double)_measurement.Board.Image.Height ? (double)imageRect.Width / (double)_measurement.Board.Image.Width : (double)imageRect.Height / (double)_measurement.Board.Image.Height;
 				RectangleF scaledRec = new RectangleF(imageRect.Left, imageRect.Top, (float)(_measurement.Board.Image.Width * scale), (float)(_measurement.Board.Image.Height * scale));
-				using (var brush = new SolidBrush(SettingsExport.MeduimGray))
+				using (var brush = new SolidBrush(SettingsExport.MediumGray))
 					graphics.FillRectangle(brush, scaledRec);
 
 				scaledRec.Inflate(-SettingsExport.BoardImageBorder, -SettingsExport.BoardImageBorder);

@@ -64,9 +64,9 @@ namespace ThermoLogger
                     rect.Width - SettingsExport.ContentIndent, rect.Height - topIndent);
         }
 
-        public void FillBackGround(ThermoLogger.PageProperties printableArea)
+        public void FillBackGround(ThermoLogger.PageProperties pageProperties)
         {
-            _graphics.FillRectangle(Brushes.White, printableArea.PrintableArea);
+            _graphics.FillRectangle(Brushes.White, pageProperties.PrintableArea);
         }
     }
 }

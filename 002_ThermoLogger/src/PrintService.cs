@@ -25,9 +25,9 @@ namespace ThermoLogger
         /// <summary>
         /// Draws to any Graphics, so print preview and export can share the printed layout.
         /// </summary>
-        public void PrintPage(Graphics graphics, PageProperties e)
+        public void PrintPage(Graphics graphics, PageProperties pageProperties)
         {
-            _drawerMeasurementGraphics.DrawPage(e, graphics);
+            _drawerMeasurementGraphics.DrawPage(pageProperties, graphics);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ThermoLogger
         /// <summary>
         /// Abs makes the length independent of whether End lies before Start.
         /// </summary>
-        public double LenghInSeconds { get { return Math.Abs(EndInSeconds - StartInSeconds); } }
+        public double LengthInSeconds { get { return Math.Abs(EndInSeconds - StartInSeconds); } }
 
         public Region(IChart chart)
         {

@@ -16,7 +16,7 @@ namespace ThermoLogger
         }
 
         public static Color LightGray = Color.FromArgb(231, 231, 231);
-        public static Color MeduimGray = Color.FromArgb(204, 204, 204);
+        public static Color MediumGray = Color.FromArgb(204, 204, 204);
         public static int PageMargin = 19;
         public static float H1FontSize
         {

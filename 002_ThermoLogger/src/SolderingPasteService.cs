@@ -34,14 +34,14 @@ namespace ThermoLogger
             return sp;
         }
 
-        public override void WriteXML(SolderingPaste solderingMachine, XmlDocument xmlDoc, XmlNode rootNode)
+        public override void WriteXML(SolderingPaste paste, XmlDocument xmlDoc, XmlNode rootNode)
         {
-            base.WriteXML(solderingMachine, xmlDoc, rootNode);
+            base.WriteXML(paste, xmlDoc, rootNode);
 
             XmlNode dNode = xmlDoc.CreateElement(rootNode.Prefix, "MeltingTemp", rootNode.NamespaceURI);
             // ToString uses the current culture; the read above takes a comma or a point as the
             // decimal separator, so the value reads back the same under either.
-            dNode.InnerText = solderingMachine.MeltingPoint.ToString();
+            dNode.InnerText = paste.MeltingPoint.ToString();
             rootNode.AppendChild(dNode);
         }
     }

@@ -37,7 +37,7 @@ public class DomainRuleTests
     public void RelativeEnvelopeToleranceIsAPercentOfTheValue()
     {
         var point = new ThermoLogger.Compliance.EnvelopeData { edPosition = 10, edValue = 240 };
-        var envelope = ThermoLogger.Compliance.EnvelopeComplianceHelper.ApplyCopmliantData(new Envelope { Tolerance = 5 }, new[] { point });
+        var envelope = ThermoLogger.Compliance.EnvelopeComplianceHelper.ApplyCompliantData(new Envelope { Tolerance = 5 }, new[] { point });
         Assert.Equal(228, envelope.LowerDataList[0].Value, 9);
         Assert.Equal(252, envelope.UpperDataList[0].Value, 9);
     }

@@ -25,7 +25,7 @@ namespace ThermoLogger.Compliance
         /// ToleranceAbs must have a value or .Value throws. For example, 240 with a relative
         /// tolerance of 5 gives 228 and 252, with an absolute one of 5 gives 235 and 245.
         /// </summary>
-        public static ThermoLogger.Envelope ApplyCopmliantData(ThermoLogger.Envelope envelope, EnvelopeData[] data)
+        public static ThermoLogger.Envelope ApplyCompliantData(ThermoLogger.Envelope envelope, EnvelopeData[] data)
         {
             foreach (var item in data)
             {

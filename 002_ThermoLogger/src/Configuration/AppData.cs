@@ -39,10 +39,10 @@ namespace ThermoLogger.Configuration
             SensorColors.AddRange(DefaultColorList);
         }
 
-        private static readonly List<string> _validCulturalInfos = new List<string> { "de", "en" };
-        private static string _defaultCulturalInfo;
+        private static readonly List<string> _validCultureNames = new List<string> { "de", "en" };
+        private static string _defaultCultureName;
         [SuppressMessage("Microsoft.Design", "CA1021:AvoidOutParameters", MessageId = "1#")]
-        public static string DefaultCulturalInfo
+        public static string DefaultCultureName
         {
             get
             {
@@ -50,7 +50,7 @@ namespace ThermoLogger.Configuration
             }
             set
             {
-                _defaultCulturalInfo = value;
+                _defaultCultureName = value;
             }
         }
 
@@ -62,8 +62,8 @@ namespace ThermoLogger.Configuration
         {
             // A registry value is cached only when it is valid, so a missing or unknown value is
             // looked up again on every call.
-            if (_defaultCulturalInfo != null)
-                return _defaultCulturalInfo;
+            if (_defaultCultureName != null)
+                return _defaultCultureName;
 
             var regKey = Registry.CurrentUser.OpenSubKey("Software\\ThermoLogger 5000");
             if (regKey != null)
@@ -76,11 +76,11 @@ namespace ThermoLogger.Configuration
                 if (value == null)
                     return null;
 
-                string culterInfo = value.ToString();
-                if (_validCulturalInfos.Contains(culterInfo))
+                string cultureName = value.ToString();
+                if (_validCultureNames.Contains(cultureName))
                 {
-                    _defaultCulturalInfo = culterInfo;
-                    return _defaultCulturalInfo;
+                    _defaultCultureName = cultureName;
+                    return _defaultCultureName;
                 }
             }
 
@@ -128,19 +128,19 @@ namespace ThermoLogger.Configuration
                 if (IsComplete)
                     return "";
 
-                var sb = new List<string>();
+                var missingItems = new List<string>();
                 if (!HasSolderingMachine)
-                    sb.Add(global::Domain.Service.ResoureFiles.ResxCommon.SolderingMachine);
+                    missingItems.Add(global::Domain.Service.ResoureFiles.ResxCommon.SolderingMachine);
                 if (!HasSolderingPaste)
-                    sb.Add(global::Domain.Service.ResoureFiles.ResxCommon.SolderingPaste);
+                    missingItems.Add(global::Domain.Service.ResoureFiles.ResxCommon.SolderingPaste);
                 if (!HasBoard)
-                    sb.Add(global::Domain.Service.ResoureFiles.ResxCommon.Board);
+                    missingItems.Add(global::Domain.Service.ResoureFiles.ResxCommon.Board);
                 if (!HasEnvelope)
-                    sb.Add(global::Domain.Service.ResoureFiles.ResxCommon.Envelope);
+                    missingItems.Add(global::Domain.Service.ResoureFiles.ResxCommon.Envelope);
 
                 string message = String.Format("{0}: ", global::Domain.Service.ResoureFiles.ResxCommon.MissingMasterDataElements);
                 bool isFirst = true;
-                foreach (var item in sb)
+                foreach (var item in missingItems)
                 {
                     if (!isFirst)
                         message += ", ";

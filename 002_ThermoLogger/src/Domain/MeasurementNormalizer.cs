@@ -93,17 +93,17 @@ namespace ThermoLogger.Domain
 					break;
 
 				double pointA = points[i];
-				int ammountToAdd = 0;
+				int amountToAdd = 0;
 
 				if( remainingHangOver >= 1 )
 				{
-					ammountToAdd = (int)System.Math.Floor( remainingHangOver );
-					remainingHangOver -= ammountToAdd;
+					amountToAdd = (int)System.Math.Floor( remainingHangOver );
+					remainingHangOver -= amountToAdd;
 				}
 
 				double pointB = points[i + 1];
 
-				GetInterpolatedPoints( pointA, pointB, ( ValuesPerSecondToAdd + ammountToAdd ) );
+				GetInterpolatedPoints( pointA, pointB, ( ValuesPerSecondToAdd + amountToAdd ) );
 			}
 		}
 

@@ -19,33 +19,33 @@ namespace ThermoLogger.Domain.Setup
             byte green = 0;
             byte blue = 0;
 
-            int pow = 0;
-            int foundBits = 0;
+            int channel = 0;
+            int round = 0;
             // Bits of index are dealt out in turn to red, green and blue, one bit per channel per
             // round, starting at each channel's top bit. Example: index 1 gives red 128, 2 gives
             // green 128, 8 gives red 64, so nearby indices give far-apart colors.
             for (int i = 0; i <= 23; i++)
             {
-                pow++;
+                channel++;
                 // Every third bit starts a new round, so the next bit for each channel lands one
                 // place lower (128, 64, 32 ...).
-                if (pow == 4)
+                if (channel == 4)
                 {
-                    pow = 1;
-                    foundBits++;
+                    channel = 1;
+                    round++;
                 }
                 if ((index & (1 << i)) != 0)
                 {
-                    switch (pow)
+                    switch (channel)
                     {
                         case 1:
-                            red |= (byte)(128 >> foundBits);
+                            red |= (byte)(128 >> round);
                             break;
                         case 2:
-                            green |= (byte)(128 >> foundBits);
+                            green |= (byte)(128 >> round);
                             break;
                         case 3:
-                            blue |= (byte)(128 >> foundBits);
+                            blue |= (byte)(128 >> round);
                             break;
                     }
                 }
