@@ -133,12 +133,12 @@ namespace ThermoLogger
                 // are overwritten without being checked.
                 m_DeviceHandle = DevHandle;
                 ftStatus = FTDI_DLL.FT_SetBaudRate(m_DeviceHandle, 57600);      // configure baud rate
-                ftStatus = FTDI_DLL.FT_SetFlowControl(this.m_DeviceHandle, ((char)(0)), 0, 0);
+                ftStatus = FTDI_DLL.FT_SetFlowControl(this.m_DeviceHandle, '\0', 0, 0);
                 // Discards anything left in the dongle buffers before the first command is sent.
                 ftStatus = FTDI_DLL.FT_Purge(this.m_DeviceHandle, FTDI_DLL.FT_PURGE_RX | FTDI_DLL.FT_PURGE_TX);
                 // Read and write timeouts in milliseconds; ReadDataBlocking gives up after 3 s if
                 // the requested bytes do not arrive.
-                ftStatus = FTDI_DLL.FT_SetTimeouts(this.m_DeviceHandle, 3000, 3000);
+                ftStatus = FTDI_DLL.FT_SetTimeouts(this.m_DeviceHandle, Domain.SettingsUsb.DefaultTimeout, Domain.SettingsUsb.DefaultTimeout);
             }
             else
             {
@@ -343,18 +343,17 @@ namespace ThermoLogger
         /// <summary>returns the RS232 Modem Status Data form the USB module</summary>
         public uint GetModemStatus()
         {
-            uint tmpStatus = 0;
+            uint status = 0;
             if (!DeviceOpen)
             {
                 throw new Exception(ResxMsgsUsbDevice.ERROR_DEVICE_NOT_OPEN);
             }
 
-            FTDI_DLL.FT_STATUS ftStatus = FTDI_DLL.FT_GetModemStatus(m_DeviceHandle, ref tmpStatus);
+            FTDI_DLL.FT_STATUS ftStatus = FTDI_DLL.FT_GetModemStatus(m_DeviceHandle, ref status);
             if (ftStatus != FTDI_DLL.FT_STATUS.FT_OK)
             {
                 throw new Exception(ResxMsgsUsbDevice.ERROR_RETRIVING_MODEM_STATUS);
             }
-            uint status = ((uint)tmpStatus);
             return status;
         }
 

@@ -130,17 +130,16 @@ namespace ThermoLogger
 			// Starting values are floors: the title column is at least 10 wide and every row is 30
 			// high.
 			float maximumWidthTitle = 10;
-			float maximumWidthValue = 30;
+			float rowHeight = 30;
 			for (int i = 0; i < captions.Length; i++)
 			{
-				string actCaption = captions[i];
-				textSizes[i] = _graphics.MeasureString(actCaption, bold);
+				textSizes[i] = _graphics.MeasureString(captions[i], bold);
 				maximumWidthTitle = (float)Math.Max(Math.Ceiling(textSizes[i].Width), maximumWidthTitle);
 			}
 
 			// Turn position
-			Rectangle rowTextRect = new Rectangle(rectangle.Left, rectangle.Top, (int)maximumWidthTitle, (int)maximumWidthValue);
-			Rectangle rowValueRect = new Rectangle(rowTextRect.Right + columnDistance, rowTextRect.Top, (int)(rectangle.Width - maximumWidthTitle - columnDistance), (int)maximumWidthValue);
+			Rectangle rowTextRect = new Rectangle(rectangle.Left, rectangle.Top, (int)maximumWidthTitle, (int)rowHeight);
+			Rectangle rowValueRect = new Rectangle(rowTextRect.Right + columnDistance, rowTextRect.Top, (int)(rectangle.Width - maximumWidthTitle - columnDistance), (int)rowHeight);
 
 
 

@@ -79,11 +79,9 @@ namespace ThermoLogger
                     point.X + direction1.X * distPointToSquare + (distToCenterOfSquare + 2) * direction1.X,
                     point.Y + direction1.Y * distPointToSquare + (distToCenterOfSquare + 2) * direction1.Y);
 
-                System.Drawing.Brush brushColor = new SolidBrush(Color.FromArgb(transp,
-                            ((byte)(((byte)(color.R)))), ((byte)(((byte)(color.G)))), ((byte)(((byte)(color.B))))));
+                System.Drawing.Brush brushColor = new SolidBrush(Color.FromArgb(transp, color.R, color.G, color.B));
 
-                System.Drawing.Brush brushWhite = new SolidBrush(Color.FromArgb(transp,
-                           ((byte)(((byte)(255)))), ((byte)(((byte)(255)))), ((byte)(((byte)(255))))));
+                System.Drawing.Brush brushWhite = new SolidBrush(Color.FromArgb(transp, 255, 255, 255));
 
                 // triangle at sensor
                 System.Drawing.Point[] ptlist = new System.Drawing.Point[3];
@@ -97,8 +95,7 @@ namespace ThermoLogger
                 graphics.FillRectangle(brushColor, square.X - distToCenterOfSquare - 2, square.Y - distToCenterOfSquare - 2, squareSize + 4, squareSize + 4);
 
                 // rectangle colorer border
-                System.Drawing.Pen penWhite = new System.Drawing.Pen(Color.FromArgb(transp,
-                    ((byte)(((byte)(255)))), ((byte)(((byte)(255)))), ((byte)(((byte)(255))))), 2f);
+                System.Drawing.Pen penWhite = new System.Drawing.Pen(Color.FromArgb(transp, 255, 255, 255), 2f);
 
                 graphics.DrawRectangle(penWhite, square.X - distToCenterOfSquare, square.Y - distToCenterOfSquare, squareSize, squareSize);
 

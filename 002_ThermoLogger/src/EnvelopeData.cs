@@ -32,9 +32,8 @@ namespace ThermoLogger
         public static bool IsValidPosition(object value)
         {
             string valueString = Convert.ToString(value);
-            uint doubleValue = 0;
-            if (!uint.TryParse(valueString, out doubleValue)) return false;
-            if (doubleValue < 0) return false;
+            uint position;
+            if (!uint.TryParse(valueString, out position)) return false;
             return true;
         }
         #endregion

@@ -4,7 +4,7 @@ using ThermoLogger.Domain;
 namespace ThermoLogger
 {
     /// <summary>
-    /// Named list type for logger block rows on printed pages.
+    /// The logger's raw data blocks of a measurement, kept so that a saved file holds them.
     /// </summary>
     public class LoggerBlockDataList : List<LoggerBlockData>
     {

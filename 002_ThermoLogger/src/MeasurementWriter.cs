@@ -35,8 +35,7 @@ namespace ThermoLogger
 			versionNode.InnerText = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			RootNode.AppendChild(versionNode);
 
-			MeasurementWriter writer = new MeasurementWriter(_context);
-			writer.WriteMeasurementProperties(xmlDoc, RootNode, measurement);
+			WriteMeasurementProperties(xmlDoc, RootNode, measurement);
 
 			XmlNode refNode = xmlDoc.CreateElement("tl5", "tlreference", "uuid:AB2249A9-55A9-4b0f-98E2-8D8AA47E9CDE");
 			RootNode.AppendChild(refNode);
@@ -89,7 +88,7 @@ namespace ThermoLogger
 		private void WriteMeasurementProperties(XmlDocument xmlDoc, XmlNode rootNode, Domain.Measurement measurement)
 		{
 			// ChartInfo
-			WriteXMLNodes(xmlDoc, rootNode, measurement);
+			WriteChartInfoXml(xmlDoc, rootNode, measurement);
 
 			// Username
 			XmlNode node = xmlDoc.CreateElement(rootNode.Prefix, "user", rootNode.NamespaceURI);
@@ -107,7 +106,7 @@ namespace ThermoLogger
 			// soldering machine
 			if (measurement.SolderingMachine != null)
 			{
-				node = AddNameNode(xmlDoc, rootNode, "soldering", measurement.SolderingMachine.Name);
+				node = CreateNameNode(xmlDoc, rootNode, "soldering", measurement.SolderingMachine.Name);
 				_solderingMachineService.WriteXML(measurement.SolderingMachine, xmlDoc, node);
 				rootNode.AppendChild(node);
 			}
@@ -116,7 +115,7 @@ namespace ThermoLogger
 			// soldering paste
 			if (measurement.SolderingPaste != null)
 			{
-				node = AddNameNode(xmlDoc, rootNode, "solderingPaste", measurement.SolderingPaste.Name);
+				node = CreateNameNode(xmlDoc, rootNode, "solderingPaste", measurement.SolderingPaste.Name);
 				_solderingPasteService.WriteXML(measurement.SolderingPaste, xmlDoc, node);
 				rootNode.AppendChild(node);
 			}
@@ -125,7 +124,7 @@ namespace ThermoLogger
 			// envelope
 			if (measurement.Envelope != null)
 			{
-				node = AddNameNode(xmlDoc, rootNode, "envelope", measurement.Envelope.Name);
+				node = CreateNameNode(xmlDoc, rootNode, "envelope", measurement.Envelope.Name);
 				_envelopeService.WriteXML(measurement.Envelope, xmlDoc, node);
 				rootNode.AppendChild(node);
 			}
@@ -134,7 +133,7 @@ namespace ThermoLogger
 			// board
 			if (measurement.Board != null)
 			{
-				node = AddNameNode(xmlDoc, rootNode, "board", measurement.Board.Name);
+				node = CreateNameNode(xmlDoc, rootNode, "board", measurement.Board.Name);
 				_boardService.WriteXML(measurement.Board, xmlDoc, node);
 				rootNode.AppendChild(node);
 			}
@@ -144,7 +143,7 @@ namespace ThermoLogger
 		/// <summary>
 		/// Creates an element with a "name" attribute; the caller has to append it.
 		/// </summary>
-		private XmlNode AddNameNode(XmlDocument xmlDoc, XmlNode rootNode, string localName, string name)
+		private XmlNode CreateNameNode(XmlDocument xmlDoc, XmlNode rootNode, string localName, string name)
 		{
 			XmlNode node = xmlDoc.CreateElement(rootNode.Prefix, localName, rootNode.NamespaceURI);
 			node.Attributes.Append(xmlDoc.CreateAttribute("name"));
@@ -153,7 +152,7 @@ namespace ThermoLogger
 		}
 
 
-		private void WriteXMLNodes(XmlDocument xmlDoc, XmlNode rootNode, Domain.Measurement measurement)
+		private void WriteChartInfoXml(XmlDocument xmlDoc, XmlNode rootNode, Domain.Measurement measurement)
 		{
 			XmlNode node = xmlDoc.CreateElement("tl5", "ecData", "uuid:AB2249A9-55A9-4b0f-98E2-8D8AA47E9CDE");
 			XmlNode childNode = null;
@@ -188,7 +187,7 @@ namespace ThermoLogger
 			WriteSetOfPointsXML(xmlDoc, node, measurement);
 
 			rootNode.AppendChild(node);
-		} // WriteXMLNodes()
+		} // WriteChartInfoXml()
 
 
 		private void WriteSetOfPointsXML(XmlDocument xmlDoc, XmlNode rootNode, Domain.Measurement measurement)

@@ -20,7 +20,7 @@ namespace ThermoLogger
 			var pageProperties = new PageProperties();
 			SizeF size = PagePropertiesHelper.A4PaperSize;
 
-			// The bitmap is sized to the area inside a 5-unit margin, while the page margins come
+			// The bitmap is sized to the area inside a 5 mm margin, while the page margins come
 			// from the export settings.
 			pageProperties.PrintableArea = PagePropertiesHelper.GetMarginedPaperRectangle( size, 5 );
 			pageProperties.MarginBounds = Rectangle.Round( PagePropertiesHelper.GetMarginedPaperRectangle( size, SettingsExport.PageMargin ) );

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ThermoLogger.Configuration;
 using ThermoLogger.Domain;
 
 namespace ThermoLogger
@@ -91,7 +92,7 @@ namespace ThermoLogger
         }
 
         /// <summary>
-        /// Does not update TimeOverValue; that needs RefreshTimerOverValue with its own threshold.
+        /// Does not update TimeOverValue; that needs RefreshTimeOverValue with its own threshold.
         /// </summary>
         public void RefreshCalculatedValues()
         {
@@ -104,22 +105,22 @@ namespace ThermoLogger
         /// Counts pairs of neighbouring samples that are both above value, so the result is in
         /// sample steps. Example: 100, 200, 210, 190 with value 150 gives 2.
         /// </summary>
-        public void RefreshTimerOverValue(double value)
+        public void RefreshTimeOverValue(double value)
         {
-            double _sum = 0.0D;
-            //상태경과시간의 합산
+            double steps = 0.0D;
+            // sum of the steps above value
             for (int i = 0; i < this.Count - 1; i++)
             {
                 // Samples at 389 or more are left out here, as they are in the peak and gradient
                 // searches.
-                if (this[i] < 389d && this[i + 1] < 389d)
+                if (this[i] < AppData.MaxValidSensorTemperature && this[i + 1] < AppData.MaxValidSensorTemperature)
                     if ((this[i] > value && i + 1 < this.Count && this[i + 1] > value))
                     {
-                        _sum++;
+                        steps++;
                     }
             }
 
-            _TimeOverValueCached = _sum;
+            _TimeOverValueCached = steps;
         }
 
         /// <summary>
@@ -163,7 +164,7 @@ namespace ThermoLogger
         {
             get
             {
-                return this.Any(t => t < 389d);
+                return this.Any(t => t < AppData.MaxValidSensorTemperature);
             }
         }
 
@@ -200,7 +201,7 @@ namespace ThermoLogger
 
             for (int i = _deltaSampleRange; i < Count - _deltaSampleRange; i++)
             {
-                if (this[i - _deltaSampleRange] < 389d && this[i + _deltaSampleRange] < 389d)
+                if (this[i - _deltaSampleRange] < AppData.MaxValidSensorTemperature && this[i + _deltaSampleRange] < AppData.MaxValidSensorTemperature)
                 {
                     // The null test comes second because any comparison with a null double? is
                     // false, so the first valid window still gets taken.
@@ -230,7 +231,7 @@ namespace ThermoLogger
 
             for (int i = _deltaSampleRange; i < Count - _deltaSampleRange; i++)
             {
-                if (this[i - _deltaSampleRange] < 389d && this[i + _deltaSampleRange] < 389d)
+                if (this[i - _deltaSampleRange] < AppData.MaxValidSensorTemperature && this[i + _deltaSampleRange] < AppData.MaxValidSensorTemperature)
                 {
                     if (this[i + _deltaSampleRange] - this[i - _deltaSampleRange] > dblMax
                         || dblMax == null)
@@ -255,7 +256,7 @@ namespace ThermoLogger
             double dblMax = 0;
 
             for (int i = 0; i < Count; i++)
-                if (this[i] < 389d)
+                if (this[i] < AppData.MaxValidSensorTemperature)
                     if (this[i] > dblMax)
                     {
                         dblMax = this[i];

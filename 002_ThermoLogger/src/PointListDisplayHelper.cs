@@ -106,7 +106,7 @@ namespace ThermoLogger
 			
 			// Values of 389 or more are treated as out of range and left blank. The deltas are
 			// shown only when both ends are below that limit.
-			if( startValue < 389 )
+			if( startValue < AppData.MaxValidSensorTemperature )
 				displayInfo.Start = startValue.ToString( "0.0" );
 
 			if( posStartRegion != posEndRegion && points.Count > posEndRegion && posEndRegion >= 0 )
@@ -118,10 +118,10 @@ namespace ThermoLogger
 				// 5.0.
 				double dT = (_chart.TickDivisor * dTemp) / (posEndRegion - posStartRegion);
 
-				if( endValue < 389 )
+				if( endValue < AppData.MaxValidSensorTemperature )
 					displayInfo.Ende = endValue.ToString( "0.0" );
 
-				if( startValue < 389 && endValue < 389 )
+				if( startValue < AppData.MaxValidSensorTemperature && endValue < AppData.MaxValidSensorTemperature )
 				{
 					displayInfo.Delta = dTemp.ToString( "0.0" );
 					displayInfo.DeltaT = dT.ToString( "0.0" );

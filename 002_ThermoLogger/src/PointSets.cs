@@ -52,7 +52,7 @@ namespace ThermoLogger
                 double dRes = 0.0;
                 foreach (PointList set in this)
                 {
-                    if (set.MaxValue > dRes && set.Style.Enabled == true)
+                    if (set.MaxValue > dRes && set.Style.Enabled)
                         dRes = set.MaxValue;
                 }
                 return dRes;
@@ -68,7 +68,7 @@ namespace ThermoLogger
         public void CalculateTimeOverMeltingPoint(double value)
         {
             foreach (PointList ps in this)
-                ps.RefreshTimerOverValue(value);
+                ps.RefreshTimeOverValue(value);
         }
 
         public void RemoveReferencePoints()
@@ -107,14 +107,12 @@ namespace ThermoLogger
         {
             PointSets pointSets = new PointSets();
            
-            double tmp;
             foreach (PointList ps in this)
             {
                 bool allZero = true;
                 foreach (double value in ps)
                 {
-                    tmp = (double)value;
-                    if (tmp > 0.0)
+                    if (value > 0.0)
                     {
                         //this set should not be removed because it cotains values other than 0.0
                         allZero = false;

@@ -6,7 +6,7 @@ namespace ThermoLogger
     public class PointsDisplayInfo
     {
         /// <summary>
-        /// Never set in the shown code, so Points stays null.
+        /// Never set, so Points stays null.
         /// </summary>
         private PointList _points;
 

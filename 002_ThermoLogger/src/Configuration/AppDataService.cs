@@ -183,9 +183,8 @@ namespace ThermoLogger.Configuration
 
 			xmlDoc.AppendChild(rootNode);
 
-			foreach (string key in appData.Boards.Keys)
+			foreach (string name in appData.Boards.Keys)
 			{
-				string name = key;
 				XmlNode blockNode = xmlDoc.CreateElement(xmlNamespacePrefix, "Board", xmlNamespace);
 				blockNode.Attributes.Append(xmlDoc.CreateAttribute("name"));
 				blockNode.Attributes["name"].InnerText = name;
@@ -195,9 +194,8 @@ namespace ThermoLogger.Configuration
 				rootNode.AppendChild(blockNode);
 			}
 
-			foreach (string key in appData.Envelopes.Keys)
+			foreach (string name in appData.Envelopes.Keys)
 			{
-				string name = key;
 				XmlNode blockNode = xmlDoc.CreateElement(xmlNamespacePrefix, "Envelope", xmlNamespace);
 				blockNode.Attributes.Append(xmlDoc.CreateAttribute("name"));
 				blockNode.Attributes["name"].InnerText = name;
@@ -207,9 +205,8 @@ namespace ThermoLogger.Configuration
 				rootNode.AppendChild(blockNode);
 			}
 
-			foreach (string key in appData.SolderingMachines.Keys)
+			foreach (string name in appData.SolderingMachines.Keys)
 			{
-				string name = key;
 				XmlNode blockNode = xmlDoc.CreateElement(xmlNamespacePrefix, "Solder", xmlNamespace);
 				blockNode.Attributes.Append(xmlDoc.CreateAttribute("name"));
 				blockNode.Attributes["name"].InnerText = name;
@@ -219,9 +216,8 @@ namespace ThermoLogger.Configuration
 				rootNode.AppendChild(blockNode);
 			}
 
-			foreach (string key in appData.SolderingPastes.Keys)
+			foreach (string name in appData.SolderingPastes.Keys)
 			{
-				string name = key;
 				XmlNode blockNode = xmlDoc.CreateElement(xmlNamespacePrefix, "SolderingPaste", xmlNamespace);
 				blockNode.Attributes.Append(xmlDoc.CreateAttribute("name"));
 				blockNode.Attributes["name"].InnerText = name;

@@ -23,18 +23,15 @@ namespace ThermoLogger.Domain
 
 		 protected void InitBlockData( byte[] data, uint nOffset )
 		 {
-			 _blockData = new byte[16];
-			 Array.Copy(data, nOffset, _blockData, 0, 16);
+			 _blockData = new byte[SettingsUsb.DataBlockSize];
+			 Array.Copy(data, nOffset, _blockData, 0, SettingsUsb.DataBlockSize);
 			 InitBlockNTCValue();
 
 		 }
 
-		public LoggerBlockData(UsbDeviceDataService lsd, byte[] data, uint nOffset)
+		public LoggerBlockData(UsbDeviceDataService usbDataService, byte[] data, uint nOffset)
 		{
-			if (data.LongLength - nOffset < 16)
-			{
-			}
-			_usbDataService=lsd;
+			_usbDataService=usbDataService;
 			// The NTC value is computed before the checksum is checked, so a bad reading throws
 			// before a bad checksum can.
 			InitBlockData(data, nOffset);
@@ -49,7 +46,7 @@ namespace ThermoLogger.Domain
 		 /// </summary>
 		 public LoggerBlockData( UsbDeviceDataService usbDataService,byte[] data )
 		{
-			if (data.LongLength < 16)
+			if (data.LongLength < SettingsUsb.DataBlockSize)
 			{
 				throw new Exception();
 			}
@@ -69,8 +66,8 @@ namespace ThermoLogger.Domain
 		 public void InitBlockNTCValue()
 		 {
 			// Calculates NTC Value in C°
-				uint lowbit = (uint)(SettingsUsb.SensorDataPos[0,2] == 0 ? (_blockData[SettingsUsb.SensorDataPos[0,1]] << 8) & 0xF00 : (_blockData[SettingsUsb.SensorDataPos[0, 1]] << 4) & 0xF00);
-				double NTCResistor = _usbDataService.GetSensorOffset(0) + _blockData[SettingsUsb.SensorDataPos[0,0]] + lowbit; //neuer verlauf zusammenrechnen
+				uint highBits = (uint)(SettingsUsb.SensorDataPos[0,2] == 0 ? (_blockData[SettingsUsb.SensorDataPos[0,1]] << 8) & 0xF00 : (_blockData[SettingsUsb.SensorDataPos[0, 1]] << 4) & 0xF00);
+				double NTCResistor = _usbDataService.GetSensorOffset(0) + _blockData[SettingsUsb.SensorDataPos[0,0]] + highBits; //neuer verlauf zusammenrechnen
 
 				if (_usbDataService.SensorHasComp(0))
 				{
@@ -105,15 +102,15 @@ namespace ThermoLogger.Domain
 				// Calculates PT-Value in C°
 				if (SensorID == 0) return m_NTC_SensorValue;
 
-				uint lowbit = (uint)(SettingsUsb.SensorDataPos[SensorID,2] == 0 ? (_blockData[SettingsUsb.SensorDataPos[SensorID,1]] << 8) & 0xF00 : (_blockData[SettingsUsb.SensorDataPos[SensorID, 1]] << 4) & 0xF00);
+				uint highBits = (uint)(SettingsUsb.SensorDataPos[SensorID,2] == 0 ? (_blockData[SettingsUsb.SensorDataPos[SensorID,1]] << 8) & 0xF00 : (_blockData[SettingsUsb.SensorDataPos[SensorID, 1]] << 4) & 0xF00);
 
-				double PtResistor = _usbDataService.GetSensorOffset(SensorID) + _blockData[SettingsUsb.SensorDataPos[SensorID,0]] + lowbit; //neuer verlauf zusammenrechnen
+				double PtResistor = _usbDataService.GetSensorOffset(SensorID) + _blockData[SettingsUsb.SensorDataPos[SensorID,0]] + highBits; //neuer verlauf zusammenrechnen
 				
 				if (_usbDataService.SensorHasComp(SensorID))
 				{
 					PtResistor = PtResistor * _usbDataService.SensorComp(SensorID);
 				}
-			 // Scales the raw count by the factor pair shown. The NTC-dependent correction below
+			 // Scales the raw count by the factor pair below. The NTC-dependent correction below
 			 // is then added before the polynomial.
 			 double dPtR = PtResistor * 610.5006105006105/154.3209877 ;
 			 double t = SettingsUsb.GetNTCmVKomp(m_NTC_SensorValue); // NTC Auswirkung auf PT
@@ -138,9 +135,8 @@ namespace ThermoLogger.Domain
 		/// </summary>
 		public double[] GetSensorValues()
 		{
-			double[] DreiX = new double[] { GetSensorValue(0),
+			return new double[] { GetSensorValue(0),
 				GetSensorValue(1), GetSensorValue(2), GetSensorValue(3), GetSensorValue(4), GetSensorValue(5) };
-			return DreiX;
 		}
 	}
 }

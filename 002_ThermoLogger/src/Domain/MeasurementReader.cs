@@ -19,7 +19,7 @@ namespace ThermoLogger.Domain
 		/// Returns null when the document has no tlreference element, even if the measurement data
 		/// was read.
 		/// </summary>
-		public Measurement ReadFile(string strFilename, ApplicationContext _appContext)
+		public Measurement ReadFile(string strFilename, ApplicationContext appContext)
 		{
 			_measurement = new Measurement();
 
@@ -32,7 +32,7 @@ namespace ThermoLogger.Domain
 			nsm.AddNamespace("tl5", "uuid:AB2249A9-55A9-4b0f-98E2-8D8AA47E9CDE");
 
 			XmlNode RootNode = xmlDoc.SelectSingleNode("//tl5:document", nsm);
-			if (RootNode != null) ReadFacilityXml(xmlDoc, nsm, RootNode, _appContext, _measurement);
+			if (RootNode != null) ReadMeasurementPropertiesXml(xmlDoc, nsm, RootNode, appContext, _measurement);
 
 			// The "//" path searches the whole document, not only below the root.
 			XmlNode logRefNode = RootNode != null ? RootNode.SelectSingleNode("//tl5:tlreference", nsm) : null;
@@ -47,7 +47,7 @@ namespace ThermoLogger.Domain
 			if (statusNode != null)
 			{
 				byte[] data = Convert.FromBase64String(statusNode.InnerText);
-				_appContext.UsbDeviceDataService = new UsbDeviceDataService(data);
+				appContext.UsbDeviceDataService = new UsbDeviceDataService(data);
 
 				var blockNodeList = logRefNode.SelectNodes("data/block", nsm);
 				if (blockNodeList.Count > 0)
@@ -72,7 +72,7 @@ namespace ThermoLogger.Domain
 
 					for (int i = 0; i < list.Count; i++)
 					{
-						var block = new LoggerBlockData(_appContext.UsbDeviceDataService, (Byte[])list.GetByIndex(i));
+						var block = new LoggerBlockData(appContext.UsbDeviceDataService, (Byte[])list.GetByIndex(i));
 						_measurement.ProbeDataBlockList.Add(block);
 					}
 				}
@@ -83,20 +83,19 @@ namespace ThermoLogger.Domain
 
 
 
-		private void ReadFacilityXml(XmlDocument xmlDoc, XmlNamespaceManager nsm, XmlNode rootNode, ApplicationContext _appContext, Measurement measurement)
+		private void ReadMeasurementPropertiesXml(XmlDocument xmlDoc, XmlNamespaceManager nsm, XmlNode rootNode, ApplicationContext appContext, Measurement measurement)
 		{
 			XmlNode node = null;
 			double speed = 0;
 
-			// Speed is read from a root-level speed element; the writer shown never writes one.
+			// Speed is read from a root-level speed element; MeasurementWriter never writes one.
 			// Unparsable text becomes 10, and a missing element leaves 0, which means not set.
 			node = rootNode.SelectSingleNode(rootNode.Prefix + ":speed", nsm);
 			if (node != null)
 			{
 				try
 				{
-                    double dTemp = ConvertInvariant.ToDouble(node.InnerText);
-					speed = dTemp;
+					speed = ConvertInvariant.ToDouble(node.InnerText);
 				}
 				catch
 				{
@@ -108,7 +107,7 @@ namespace ThermoLogger.Domain
 			node = rootNode.SelectSingleNode(rootNode.Prefix + ":user", nsm);
 			if (node != null)
 			{
-				_appContext.DocumentUserName = node.InnerText;
+				appContext.DocumentUserName = node.InnerText;
 			}
 
 
@@ -163,10 +162,10 @@ namespace ThermoLogger.Domain
 			// board
 			node = rootNode.SelectSingleNode(rootNode.Prefix + ":board", nsm);
 			if (node != null) measurement.Board = _boardService.ReadXML(xmlDoc, nsm, node);
-		} // ReadFacilityXml()
+		} // ReadMeasurementPropertiesXml()
 
 
-		private void ReadChartInfoXml(XmlNamespaceManager nsm, XmlNode rootNode, Measurement mesurement)
+		private void ReadChartInfoXml(XmlNamespaceManager nsm, XmlNode rootNode, Measurement measurement)
 		{
 			XmlNode node = rootNode.SelectSingleNode(rootNode.Prefix + ":ecData", nsm);
 			if (node != null)
@@ -174,19 +173,19 @@ namespace ThermoLogger.Domain
 				XmlNode subNode = node.SelectSingleNode(rootNode.Prefix + ":setOfPointsCollection", nsm);
 				// The ecData node is passed in and the method searches for the collection again
 				// inside it.
-				if (subNode != null) mesurement.PointSets = ReadSetOfPointsCollectionXML(nsm, node);
+				if (subNode != null) measurement.PointSets = ReadSetOfPointsCollectionXML(nsm, node);
 
 				subNode = node.SelectSingleNode(rootNode.Prefix + ":gridScaleX", nsm);
-				if (subNode != null) mesurement.GridScale.X = (float)ConvertInvariant.ToDouble(subNode.InnerText);
+				if (subNode != null) measurement.GridScale.X = (float)ConvertInvariant.ToDouble(subNode.InnerText);
 
 				subNode = node.SelectSingleNode(rootNode.Prefix + ":gridScaleY", nsm);
-				if (subNode != null) mesurement.GridScale.Y = (float)ConvertInvariant.ToDouble(subNode.InnerText);
+				if (subNode != null) measurement.GridScale.Y = (float)ConvertInvariant.ToDouble(subNode.InnerText);
 
 				subNode = node.SelectSingleNode(rootNode.Prefix + ":maxInnerTemp", nsm);
-				if (subNode != null) mesurement.MaxInnerTemp = (float)ConvertInvariant.ToDouble(subNode.InnerText);
+				if (subNode != null) measurement.MaxInnerTemp = (float)ConvertInvariant.ToDouble(subNode.InnerText);
 
 				subNode = node.SelectSingleNode(rootNode.Prefix + ":valuesPerSecond", nsm);
-				if (subNode != null) mesurement.ValuesPerSecond = ConvertInvariant.ToDecimal(subNode.InnerText);
+				if (subNode != null) measurement.ValuesPerSecond = ConvertInvariant.ToDecimal(subNode.InnerText);
 			}
 		} // ReadChartInfoXml()
 
@@ -207,12 +206,9 @@ namespace ThermoLogger.Domain
 					foreach (XmlNode setOfPointsNode in setOfPointsCollectionNode)
 					{
 						PointList set = _pointListService.ReadXml(_measurement, nsm, setOfPointsNode);
-						if (set == null)
+						if (set != null)
 						{
-						}
-						else
-						{
-							if (set.Count.ToString() == "0") continue;
+							if (set.Count == 0) continue;
 							set.RefreshCalculatedValues();
 							setColl.Add(set);
 						}

@@ -11,13 +11,13 @@ namespace Export
     {
         public static void DoExport(Measurement measurementToExport, string filename)
         {            
-            DataTable dt = ToDataDable(measurementToExport);
+            DataTable dt = ToDataTable(measurementToExport);
 
             RKLib.ExportData.Export export = new RKLib.ExportData.Export("Win");
             export.ExportDetails(dt, RKLib.ExportData.Export.ExportFormat.Excel, filename);
         }
 
-        private static DataTable ToDataDable(Measurement m)
+        private static DataTable ToDataTable(Measurement m)
         {
             DataTable dt = new DataTable("Export");
 
@@ -27,8 +27,7 @@ namespace Export
             // later set would run past the rows.
             for (int i = 0; i < m.PointSets[0].Count; i++)
             {
-                decimal time = new decimal(0);
-                time = 1 / m.ValuesPerSecond * i;
+                decimal time = 1 / m.ValuesPerSecond * i;
                 dt.Rows.Add(time.ToString());
             }
 
