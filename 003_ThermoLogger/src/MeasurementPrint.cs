@@ -52,14 +52,14 @@ namespace ThermoLogger
         {
             // A new PrintService is built for every page with the current settings and the main
             // form chart.
-            var printPage = new PrintService(SettingsHelper.GetAppSettigns(), _mainForm.ExtChart);
+            var printService = new PrintService(SettingsHelper.GetAppSettings(), _mainForm.ExtChart);
             // Mono's printer (not preview) Graphics leaves text and cut images in 1/100 inch: draw in points.
             if (System.Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
             {
                 e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Point;
                 e.Graphics.ScaleTransform(0.72f, 0.72f);
             }
-            printPage.PrintPage(e);
+            printService.PrintPage(e);
         }
     }
 }

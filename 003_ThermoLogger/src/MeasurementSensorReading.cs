@@ -37,7 +37,7 @@ namespace ThermoLogger
             // The document is marked modified before the read starts, so it stays marked even if
             // the read fails.
             _appContext.IsDocumentModified = true;
-            SettingsMutable settings = SettingsHelper.GetAppSettigns();
+            SettingsMutable settings = SettingsHelper.GetAppSettings();
 
             Comm cm;
 
@@ -58,11 +58,11 @@ namespace ThermoLogger
                 #region Sende Statusbefehl an Logger
                 if (settings.UiCulture == "de-De")
                 {
-                    _frmMain.Invoke(new MyInvoker2(Set_Anzeigetext), "Sende Statusanfrage...");
+                    _frmMain.Invoke(new Action<string>(Set_Anzeigetext), "Sende Statusanfrage...");
                 }
                 else
                 {
-                    _frmMain.Invoke(new MyInvoker2(Set_Anzeigetext), "Sending status request...");
+                    _frmMain.Invoke(new Action<string>(Set_Anzeigetext), "Sending status request...");
                 }
                 Thread.Sleep(300);
                 _infoWnd.fContinue = true;    // Abruch falls time out
@@ -71,11 +71,11 @@ namespace ThermoLogger
                 #region Lese Status von Logger
                 if (settings.UiCulture == "de-De")
                 {
-                    _frmMain.Invoke(new MyInvoker2(Set_Anzeigetext), "Lese Statusinformationen...");
+                    _frmMain.Invoke(new Action<string>(Set_Anzeigetext), "Lese Statusinformationen...");
                 }
                 else
                 {
-                    _frmMain.Invoke(new MyInvoker2(Set_Anzeigetext), "Reading status...");
+                    _frmMain.Invoke(new Action<string>(Set_Anzeigetext), "Reading status...");
                 }
                 Thread.Sleep(700);
 
@@ -92,11 +92,11 @@ namespace ThermoLogger
                     #region Lese Daten von Logger
                     if (settings.UiCulture == "de-De")
                     {
-                        _frmMain.Invoke(new MyInvoker2(Set_Anzeigetext), "Lese Daten...");
+                        _frmMain.Invoke(new Action<string>(Set_Anzeigetext), "Lese Daten...");
                     }
                     else
                     {
-                        _frmMain.Invoke(new MyInvoker2(Set_Anzeigetext), "Reading data...");
+                        _frmMain.Invoke(new Action<string>(Set_Anzeigetext), "Reading data...");
                     }
 
                     mp = new Structs.Messpunkte();
@@ -181,17 +181,15 @@ namespace ThermoLogger
             }
             // Set_Measurement is called on every path. On an error it hands back the measurement
             // that came in, which is null from Read.
-            _frmMain.Invoke(new MyInvoker(Set_Measurement), new object[] { measurement, Error });
+            _frmMain.Invoke(new Action<Measurement, bool>(Set_Measurement), new object[] { measurement, Error });
         }
 
-        private delegate void MyInvoker(Measurement measurement, bool Error);
         private void Set_Measurement(Measurement measurement,bool Error)
         {
             finish_measurement = measurement;
             fehler = Error;
         }
 
-        private delegate void MyInvoker2(string Anzeigetext);
         private void Set_Anzeigetext(string Anzeigetext)
         {
             _infoWnd.InfoText = Anzeigetext;
@@ -275,8 +273,6 @@ namespace ThermoLogger
                         BackgroundRead = null;
                         break;
                     }
-                    else
-                    { }
                     Application.DoEvents();
                 } while (true);
 
@@ -340,7 +336,7 @@ namespace ThermoLogger
                         // and MAXROUND stops it at 5, so it gives up after about 250 ms. It
                         // counts from 0 on every read, also the second on this instance.
                         MAXROUND = 0;
-                        while (_infoWnd.fContinue && comm.RXQueueSize < 80)
+                        while (_infoWnd.fContinue && comm.RXQueueSize < SettingsUsb.StatusResponseSize)
                         {
                             Thread.Sleep(50);
                             Application.DoEvents();
@@ -358,7 +354,7 @@ namespace ThermoLogger
                         {
                             try
                             {
-                                readData = comm.ReadDataBlocking(80);
+                                readData = comm.ReadDataBlocking(SettingsUsb.StatusResponseSize);
                             }
                             catch
                             {
@@ -456,14 +452,14 @@ namespace ThermoLogger
                                             _infoWnd.Invalidate();
                                             Application.DoEvents();
                                             // warten auf Antowrt
-                                            while (_infoWnd.fContinue && comm.RXQueueSize < 80)
+                                            while (_infoWnd.fContinue && comm.RXQueueSize < SettingsUsb.StatusResponseSize)
                                             {
                                                 Thread.Sleep(50);
                                                 Application.DoEvents();
                                             }
                                             try
                                             {
-                                                readData = comm.ReadDataBlocking(80);
+                                                readData = comm.ReadDataBlocking(SettingsUsb.StatusResponseSize);
                                             }
                                             catch
                                             {
@@ -587,8 +583,6 @@ namespace ThermoLogger
                         BackgroundRead = null;
                         break;
                     }
-                    else
-                    { }
                     Application.DoEvents();
                 } while (true);
 
@@ -651,7 +645,7 @@ namespace ThermoLogger
                         _infoWnd.Invalidate();
                         Application.DoEvents();
                         MAXROUND = 0;
-                        while (_infoWnd.fContinue && _frmMain.serialPort1.BytesToRead < 80)
+                        while (_infoWnd.fContinue && _frmMain.serialPort1.BytesToRead < SettingsUsb.StatusResponseSize)
                         {
                             Thread.Sleep(50);
                             Application.DoEvents();
@@ -665,7 +659,7 @@ namespace ThermoLogger
                         // The buffer is always 80 bytes, so the null check below is always true on
                         // this path. When the read returns fewer bytes, the rest of the buffer
                         // holds zeros or old data.
-                        byte[] readData = new Byte[80];
+                        byte[] readData = new Byte[SettingsUsb.StatusResponseSize];
                         if (MAXROUND < 5)
                         {
                             try
@@ -747,7 +741,7 @@ namespace ThermoLogger
                                             _infoWnd.Invalidate();
                                             Application.DoEvents();
                                             // warten auf Antowrt
-                                            while (_infoWnd.fContinue && _frmMain.serialPort1.BytesToRead < 80)
+                                            while (_infoWnd.fContinue && _frmMain.serialPort1.BytesToRead < SettingsUsb.StatusResponseSize)
                                             {
                                                 Thread.Sleep(50);
                                                 Application.DoEvents();

@@ -22,7 +22,7 @@ namespace ThermoLogger.Configuration
             };
         }
 
-        public static SettingsMutable GetAppSettigns()
+        public static SettingsMutable GetAppSettings()
         {
             var settings = Properties.Settings.Default;
             return new SettingsMutable

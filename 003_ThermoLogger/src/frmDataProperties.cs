@@ -28,7 +28,7 @@ namespace ThermoLogger
             // This has to come after InitializeComponent, because it fills controls that are
             // created there.
             PopulateForm();
-            Shown += frmSetupProject_Shown;
+            Shown += frmDataProperties_Shown;
         }
         private AppData AppData { get { return _context.AppData; } }
         private AppDataHistory AppDataHistory { get { return _context.AppDataHistory; } }
@@ -37,7 +37,7 @@ namespace ThermoLogger
         /// The master-data check runs on Shown rather than in the constructor, so the notice
         /// appears over a visible dialog. It runs only for a new measurement.
         /// </summary>
-        private void frmSetupProject_Shown(object sender, EventArgs e)
+        private void frmDataProperties_Shown(object sender, EventArgs e)
         {
             if (_isNewMeasurement)
             {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using ThermoLogger.Configuration;
 using ThermoLogger.Domain;
 using ThermoLogger.HID;
 using static ThermoLogger.HID.Structs;
@@ -305,32 +306,32 @@ namespace ThermoLogger
                     double sensorvalue1 = UsbData.Get_Sensor1(value);
                     // Readings of 389 or above are shown as a disconnected probe instead of a
                     // temperature.
-                    if (sensorvalue1 < 389d)
+                    if (sensorvalue1 < AppData.MaxValidSensorTemperature)
                         lSensor1.Text = (Math.Round(sensorvalue1, 1)).ToString("0.0") + " °C";
                     else
                         lSensor1.Text = UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED;
 
                     var sensorvalue2 = UsbData.Get_Sensor2(value);
-                    if (sensorvalue2 < 389d)
+                    if (sensorvalue2 < AppData.MaxValidSensorTemperature)
                         lSensor2.Text = (Math.Round(sensorvalue2, 1)).ToString("0.0") + " °C";
                     else
                         lSensor2.Text = UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED;
 
                     var sensorvalue3 = UsbData.Get_Sensor3(value);
-                    if (sensorvalue3 < 389d)
+                    if (sensorvalue3 < AppData.MaxValidSensorTemperature)
                         lSensor3.Text = (Math.Round(sensorvalue3, 1)).ToString("0.0") + " °C";
                     else
                         lSensor3.Text = UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED;
 
                     var sensorvalue4 = UsbData.Get_Sensor4(value);
-                    if (sensorvalue4 < 389d)
+                    if (sensorvalue4 < AppData.MaxValidSensorTemperature)
                         lSensor4.Text = (Math.Round(sensorvalue4, 1)).ToString("0.0") + " °C";
                     else
                         lSensor4.Text = UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED;
 
 
                     var sensorvalue5 = UsbData.Get_Sensor5(value);
-                    if (sensorvalue5 < 389d)
+                    if (sensorvalue5 < AppData.MaxValidSensorTemperature)
                         lSensor5.Text = (Math.Round(sensorvalue5, 1)).ToString("0.0") + " °C";
                     else
                         lSensor5.Text = UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED;
@@ -408,7 +409,7 @@ namespace ThermoLogger
                             lSensorIMax.Text = "**** °C";
 
                             if (MessageBox.Show(
-                                ex.Message.ToString(),
+                                ex.Message,
                                 UsbDeviceMessages.ERROR_CONNECTION_FAILED, MessageBoxButtons.RetryCancel) !=
                                 DialogResult.Retry)
                             {
@@ -430,13 +431,12 @@ namespace ThermoLogger
                         // reply is treated as an interrupted transmission.
                         Thread.Sleep(150);
 
-                        byte[] buffer = new byte[80];
-                        int ibufferLength = buffer.Length >= 0 ? buffer.Length : 0;
+                        byte[] buffer = new byte[SettingsUsb.StatusResponseSize];
 
                         // Reads only when a full 80-byte status frame is waiting. Otherwise it
                         // shows the placeholders and asks whether to retry.
-                        if (main_frm.serialPort1.BytesToRead >= ibufferLength)
-                            main_frm.serialPort1.Read(buffer, 0, ibufferLength);
+                        if (main_frm.serialPort1.BytesToRead >= buffer.Length)
+                            main_frm.serialPort1.Read(buffer, 0, buffer.Length);
                         else
                         {
                             lSensor1.Text = "**** °C";
@@ -471,7 +471,7 @@ namespace ThermoLogger
                         // checksum-valid frame of at least 16 bytes.
                         if (UsbData != null && 
                             UsbData.VerifyChecksum() && 
-                            buffer.Length >= 16)
+                            buffer.Length >= SettingsUsb.DataBlockSize)
                             UsbLoggerData = new LoggerBlockData(UsbData, buffer);
                         else
                             UsbLoggerData = null;
@@ -483,37 +483,37 @@ namespace ThermoLogger
                             // SettingsUsb.SensorLogical2PhysicalPos[n]. Values of 389 or above are
                             // shown as a disconnected probe. Values below are shown with two
                             // decimals, e.g. 21.456 becomes "21.46 °C".
-                            string sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[0]) < 389d
+                            string sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[0]) < AppData.MaxValidSensorTemperature
                                 ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[0]), 2)
                                       .ToString("0.00") + " °C"
                                 : errorvalue;
                             lSensor1.Text = sensorvalue1;
 
-                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[1]) < 389d
+                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[1]) < AppData.MaxValidSensorTemperature
                                 ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[1]), 2)
                                       .ToString("0.00") + " °C"
                                 : errorvalue;
                             lSensor2.Text = sensorvalue1;
 
-                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[2]) < 389d
+                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[2]) < AppData.MaxValidSensorTemperature
                                 ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[2]), 2)
                                       .ToString("0.00") + " °C"
                                 : errorvalue;
                             lSensor3.Text = sensorvalue1;
 
-                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[3]) < 389d
+                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[3]) < AppData.MaxValidSensorTemperature
                                 ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[3]), 2)
                                       .ToString("0.00") + " °C"
                                 : errorvalue;
                             lSensor4.Text = sensorvalue1;
 
-                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[4]) < 389d
+                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[4]) < AppData.MaxValidSensorTemperature
                                 ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[4]), 2)
                                       .ToString("0.00") + " °C"
                                 : errorvalue;
                             lSensor5.Text = sensorvalue1;
 
-                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[5]) < 389d
+                            sensorvalue1 = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[5]) < AppData.MaxValidSensorTemperature
                                 ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[5]), 2)
                                       .ToString("0.00") + " °C"
                                 : errorvalue;
@@ -549,7 +549,7 @@ namespace ThermoLogger
                     }
                     catch (Exception e)
                     {
-                        MessageBox.Show(e.Message.ToString(), UsbDeviceMessages.ERROR_CONNECTION_FAILED, MessageBoxButtons.OK);
+                        MessageBox.Show(e.Message, UsbDeviceMessages.ERROR_CONNECTION_FAILED, MessageBoxButtons.OK);
                         Close();
                         return false;
                     }
@@ -583,17 +583,17 @@ namespace ThermoLogger
                         // Waits until at least 80 bytes are queued, checking every 50 ms. After
                         // more than 3000 ms it sets ftimeout, which then raises the exception
                         // below.
-                        while (fReadLoggerData && ftdi_device.RXQueueSize < 80 && ftimeout == false)
+                        while (fReadLoggerData && ftdi_device.RXQueueSize < SettingsUsb.StatusResponseSize && ftimeout == false)
                         {
                             Thread.Sleep(50);
                             var ts = DateTime.Now - dt_start;
-                            ftimeout = ts.TotalMilliseconds > 3000;
+                            ftimeout = ts.TotalMilliseconds > SettingsUsb.DefaultTimeout;
                         }
                         // Reads only a full 80-byte block. A short or late reply leaves UsbData
                         // from the previous try, or null, so the outer loop sends the query again.
-                        if (ftimeout == false && fReadLoggerData && ftdi_device.RXQueueSize >= 80)
+                        if (ftimeout == false && fReadLoggerData && ftdi_device.RXQueueSize >= SettingsUsb.StatusResponseSize)
                         {
-                            var buffer = ftdi_device.ReadDataBlocking(80);
+                            var buffer = ftdi_device.ReadDataBlocking(SettingsUsb.StatusResponseSize);
                             Thread.Sleep(50);
                             UsbData = new UsbDeviceDataService(buffer);
                             // The block data is built only from a frame whose checksum passes and
@@ -601,7 +601,7 @@ namespace ThermoLogger
                             // null, so stale readings are never shown.
                             if (UsbData != null &&
                                 UsbData.VerifyChecksum() &&
-                                buffer.Length >= 16)
+                                buffer.Length >= SettingsUsb.DataBlockSize)
                                 UsbLoggerData = new LoggerBlockData(UsbData, buffer);
                             else
                                 UsbLoggerData = null;
@@ -618,37 +618,37 @@ namespace ThermoLogger
                     if (UsbLoggerData != null && UsbLoggerData.VerifyChecksum())
                     {
                         string errorvalue = UsbDeviceMessages.ERROR_SENSOR_NOT_CONNECTED;
-                        string sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[0]) < 389d
+                        string sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[0]) < AppData.MaxValidSensorTemperature
                             ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[0]), 2)
                                   .ToString("0.00") + " °C"
                             : errorvalue;
                         lSensor1.Text = sensorvalue;
 
-                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[1]) < 389d
+                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[1]) < AppData.MaxValidSensorTemperature
                             ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[1]), 2)
                                   .ToString("0.00") + " °C"
                             : errorvalue;
                         lSensor2.Text = sensorvalue;
 
-                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[2]) < 389d
+                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[2]) < AppData.MaxValidSensorTemperature
                             ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[2]), 2)
                                   .ToString("0.00") + " °C"
                             : errorvalue;
                         lSensor3.Text = sensorvalue;
 
-                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[3]) < 389d
+                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[3]) < AppData.MaxValidSensorTemperature
                             ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[3]), 2)
                                   .ToString("0.00") + " °C"
                             : errorvalue;
                         lSensor4.Text = sensorvalue;
 
-                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[4]) < 389d
+                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[4]) < AppData.MaxValidSensorTemperature
                             ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[4]), 2)
                                   .ToString("0.00") + " °C"
                             : errorvalue;
                         lSensor5.Text = sensorvalue;
 
-                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[5]) < 389d
+                        sensorvalue = UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[5]) < AppData.MaxValidSensorTemperature
                             ? Math.Round(UsbLoggerData.GetSensorValue(SettingsUsb.SensorLogical2PhysicalPos[5]), 2)
                                   .ToString("0.00") + " °C"
                             : errorvalue;

@@ -86,14 +86,14 @@ namespace ThermoLogger {
         }
 
         //Load the dialog
-        private void frmSetup_Load(object sender, EventArgs e) {
+        private void frmOptions_Load(object sender, EventArgs e) {
             // The checkbox starts from the main form's current flag, not from the stored setting.
             ckb_VCP.Checked = main_frm.load_VCP;
 
-            var config = SettingsHelper.GetAppSettigns();
+            var config = SettingsHelper.GetAppSettings();
             // The comparison is exact and case-sensitive, so only the stored value "en-Gb"
             // replaces the checkbox text.
-            if (config.UiCulture.ToString() == "en-Gb")
+            if (config.UiCulture == "en-Gb")
             {
                 ckb_VCP.Text = "Load VCP";
             }
@@ -133,7 +133,7 @@ namespace ThermoLogger {
 
         private void ReadLang()
         {
-            SettingsMutable config = SettingsHelper.GetAppSettigns();
+            SettingsMutable config = SettingsHelper.GetAppSettings();
             string lang = config.UiCulture;
 
             switch (lang)
@@ -300,7 +300,7 @@ namespace ThermoLogger {
                     ms.Seek(0, SeekOrigin.Begin);
                     byte[] bytes = ms.ToArray();
 
-                    // It is stored as Base64 text, the form that frmSetup_Load decodes.
+                    // It is stored as Base64 text, the form that frmOptions_Load decodes.
                     Properties.Settings.Default.CompanyLogoImage = Convert.ToBase64String(bytes);
                 }
             }
@@ -841,7 +841,7 @@ namespace ThermoLogger {
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frmOptions";
-            this.Load += new System.EventHandler(this.frmSetup_Load);
+            this.Load += new System.EventHandler(this.frmOptions_Load);
             this.panel1.ResumeLayout(false);
             this.setupTabContainer.ResumeLayout(false);
             this.tabGeneral.ResumeLayout(false);

@@ -35,7 +35,7 @@ namespace ThermoLogger
         public frmZaldavikMain()
         {
             // The saved language applies from the start on, before any text is loaded.
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(SettingsHelper.GetAppSettigns().UiCulture);
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(SettingsHelper.GetAppSettings().UiCulture);
             InitializeComponent();
 
             menuMainStammdaten.Text = ResxFrmMain.menuMainStammdaten;
@@ -295,7 +295,7 @@ namespace ThermoLogger
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
-                new PdfService(SettingsHelper.GetAppSettigns(), extChart).GetDocument().Save(dialog.FileName);
+                new PdfService(SettingsHelper.GetAppSettings(), extChart).GetDocument().Save(dialog.FileName);
                 MessageBox.Show(ResxFrmMain.ExportSucceded);
             }
         }

@@ -150,14 +150,14 @@ namespace ThermoLogger.Controls
         private void LoadHeader()
         {
             _header = new UcEnvelopeHeaderComboBox();
-            pnlHeader.Controls.Add((Control)_header);
+            pnlHeader.Controls.Add(_header);
             
         }
 
         private void LoadHeaderStatic()
         {
             _header = new UcHeaderStatic<Envelope>();
-            pnlHeader.Controls.Add((Control)_header);
+            pnlHeader.Controls.Add(_header);
 
         }
 

@@ -32,7 +32,7 @@ namespace ThermoLogger.Controls
 
         private AppData AppData { get { return ApplicationContextService.Get().AppData; } } 
         private AppDataState appDataState { get { return AppDataState.Instance; } }
-        private readonly AppDataService appDataSerivce = new AppDataService();
+        private readonly AppDataService appDataService = new AppDataService();
 
         public UcEnvelopeDetail(Envelope envelope)
         {
@@ -139,7 +139,7 @@ namespace ThermoLogger.Controls
             _envelope.LowerDataList.SortByPosition();
             _envelope.UpperDataList.SortByPosition();
 
-            appDataSerivce.Save(AppData);
+            appDataService.Save(AppData);
             // Runs only after the save call returns, so a save that throws leaves the data still
             // marked as modified.
             appDataState.SetUnmodified();
@@ -160,13 +160,13 @@ namespace ThermoLogger.Controls
                 if (String.IsNullOrEmpty(positionValue) || String.IsNullOrEmpty(tempValue))
                     continue;
 
-                var envelope = new EnvelopeData();
-                var tempPosition = Convert.ToDouble(positionValue);
+                var point = new EnvelopeData();
+                var position = Convert.ToDouble(positionValue);
                 // Scales back to tenths and drops the sign. Entering -3.2 gives 3.2 * 10 = 32.
-                envelope.Position = Convert.ToUInt32(Math.Abs(tempPosition * _timeDivisor));
-                envelope.Value = Convert.ToDouble(tempValue);
+                point.Position = Convert.ToUInt32(Math.Abs(position * _timeDivisor));
+                point.Value = Convert.ToDouble(tempValue);
 
-                list.Add(envelope);
+                list.Add(point);
             }
 
             return list;
@@ -248,7 +248,7 @@ namespace ThermoLogger.Controls
             btnCarryOver.Left = dgLowerEnvelope.Right - btnCarryOver.Width;
         }
 
-        private void bCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             ParentForm.Close();
         }
@@ -374,7 +374,7 @@ namespace ThermoLogger.Controls
             this.btnCancel.TabIndex = 15;
             this.btnCancel.Text = ThermoLogger.ResourceFiles.ResxFrmMasterData._enve_btnSchliessen;
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.bCancel_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // dgLowerEnvelope
             // 

@@ -1,4 +1,5 @@
 using System;
+using ThermoLogger.Domain;
 
 namespace ThermoLogger.HID
 {
@@ -22,11 +23,10 @@ namespace ThermoLogger.HID
         /// </summary>
         public Boolean Reset()
         {
-            byte[] OutputReport = new byte[65];
             Int32 Fehler = 0;
             while (true)
             {
-                OutputReport = new byte[65];
+                byte[] OutputReport = new byte[65];
                 OutputReport[0] = 0;
                 OutputReport[1] = 0x33; OutputReport[2] = 0x33;
                 if (main_frm.Device.Send_Data(OutputReport, 65u))
@@ -55,14 +55,13 @@ namespace ThermoLogger.HID
             {
                 byte[] OutputReport = new byte[65];
                 OutputReport[0] = 0;
-                OutputReport[1] = 0xBF; OutputReport[2] = 0xBF;
+                OutputReport[1] = SettingsUsb.QueryStatusCmd; OutputReport[2] = SettingsUsb.QueryStatusCmd;
                 if (main_frm.Device.Send_Data(OutputReport, 65u))
                 {
-                    byte[] InputReport = new byte[65];
-                    InputReport = main_frm.Device.Read_Data(65u);
+                    byte[] InputReport = main_frm.Device.Read_Data(65u);
                     if (InputReport != null)
                     {
-                        if (InputReport[1] == 0xC0 && InputReport[2] == 0xC0)
+                        if (InputReport[1] == SettingsUsb.QueryStatusAckBase && InputReport[2] == SettingsUsb.QueryStatusAckBase)
                         {
                             // Example: bytes 0x01 and 0x2C give (1 << 8) + 44 = 300.
                             Geraetestatus.Aktueller_Messwert_Kanal1 = Convert.ToInt32((InputReport[5] << 8) + InputReport[6]);
@@ -93,8 +92,8 @@ namespace ThermoLogger.HID
                             Geraetestatus.Über_85C_Zähler = Convert.ToInt32((InputReport[42]));
                             Geraetestatus.Anlauf = Convert.ToInt32((InputReport[43] << 8) + InputReport[44]);
                             Geraetestatus.BetriebsSTD = Convert.ToInt32((InputReport[45] << 8) + InputReport[46]);
-                            Geraetestatus.Innentemparatur = Convert.ToInt32((InputReport[50] << 8) + InputReport[51]);
-                            Geraetestatus.Max_Innentemparatur = Convert.ToInt32((InputReport[52] << 8) + InputReport[53]);
+                            Geraetestatus.Innentemperatur = Convert.ToInt32((InputReport[50] << 8) + InputReport[51]);
+                            Geraetestatus.Max_Innentemperatur = Convert.ToInt32((InputReport[52] << 8) + InputReport[53]);
                             Geraetestatus.EEPROM_Check = Convert.ToInt32((InputReport[54] << 8) + InputReport[55]);
                             Geraetestatus.Speicherauslastung = Convert.ToInt32((InputReport[56] << 8) + InputReport[57]);
                             Geraetestatus.Zeitfaktor = Convert.ToInt32((InputReport[58]));
@@ -156,7 +155,7 @@ namespace ThermoLogger.HID
                     {
                         // Invoke marshals the progress update onto the form's UI thread, since
                         // this loop runs off it.
-                        main_frm.Invoke(new MyInvoker1(msReader.Set_Value), i, Blocks_to_Read);
+                        main_frm.Invoke(new Action<Int32, Int32>(msReader.Set_Value), i, Blocks_to_Read);
                         Idx_letzter = i;
                     }
                 }
@@ -164,19 +163,17 @@ namespace ThermoLogger.HID
                 {
                     Byte[] OutputReport = new Byte[65];
                     OutputReport[0] = 0;
-                    OutputReport[1] = 0xAA; OutputReport[2] = 0xAA;
-                    UInt16 Counter_con = Blocks_to_Read;
-                    Byte[] WertArr = BitConverter.GetBytes(Counter_con);
+                    OutputReport[1] = SettingsUsb.QueryAllBlocksCmd; OutputReport[2] = SettingsUsb.QueryAllBlocksCmd;
+                    Byte[] WertArr = BitConverter.GetBytes(Blocks_to_Read);
                     // The count is sent high byte first; BitConverter gives little-endian bytes on
                     // Windows, hence the swapped indices.
                     OutputReport[3] = WertArr[1]; OutputReport[4] = WertArr[0];
                     if (main_frm.Device.Send_Data(OutputReport, 65u))
                     {
-                        Byte[] InputReport = new Byte[65];
-                        InputReport = main_frm.Device.Read_Data(65u);
+                        Byte[] InputReport = main_frm.Device.Read_Data(65u);
                         if (InputReport != null)
                         {
-                            if (InputReport[1] == 0xAB && InputReport[2] == 0xAB)
+                            if (InputReport[1] == SettingsUsb.QueryAllBlocksAckCmd && InputReport[2] == SettingsUsb.QueryAllBlocksAckCmd)
                             {
                                 // The reply must carry the block number being read; otherwise the
                                 // data belongs to another block.
@@ -209,7 +206,7 @@ namespace ThermoLogger.HID
                                     return new Structs.Messpunkte() { Comm_Error = true };
                                 }
                             }
-                            else if (InputReport[1] == 0xC0 && InputReport[2] == 0xC0)
+                            else if (InputReport[1] == SettingsUsb.QueryStatusAckBase && InputReport[2] == SettingsUsb.QueryStatusAckBase)
                             {
                                 if (i == 0) continue;
                                 return new Structs.Messpunkte() { Comm_Error = true };
@@ -248,10 +245,5 @@ namespace ThermoLogger.HID
             Messwerte.Comm_Error = false;
             return Messwerte;
         }
-
-        /// <summary>
-        /// Progress callback signature used with Invoke: current block and total blocks.
-        /// </summary>
-        public delegate void MyInvoker1(Int32 Value, Int32 Max_Value);
     }
 }

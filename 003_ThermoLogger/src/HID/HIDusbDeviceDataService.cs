@@ -53,7 +53,7 @@ namespace ThermoLogger.HID
             {
                 // Same formula as the line above, e.g. raw 1000 gives -40 + (610.5 - 100) / 10 =
                 // 11.05.
-                return -40.0 + ((0.6105006105006106 * st.Innentemparatur - 100.0) / 10.0);
+                return -40.0 + ((0.6105006105006106 * st.Innentemperatur - 100.0) / 10.0);
             }
         }
 
@@ -65,7 +65,7 @@ namespace ThermoLogger.HID
             //Temperatur im Masterdatencotroller (°C)=-40°C+((Innentemperatur*0,6105006106-100)/10)C°
             get
             {
-                return -40.0 + ((0.6105006105006106 * st.Max_Innentemparatur - 100.0) / 10.0);
+                return -40.0 + ((0.6105006105006106 * st.Max_Innentemperatur - 100.0) / 10.0);
             }
         }
 
@@ -93,8 +93,7 @@ namespace ThermoLogger.HID
             get
             {
                 // Raw factor in tenths, e.g. 5 gives 0.5; decimal keeps the tenths exact.
-                decimal tf = new decimal(st.Zeitfaktor) / new decimal(10);
-                return tf;
+                return new decimal(st.Zeitfaktor) / new decimal(10);
             }
         }
 
@@ -130,8 +129,7 @@ namespace ThermoLogger.HID
             {
                 // Converts the current NTC temperature into the compensating millivolt value that
                 // is added to each thermocouple voltage.
-                double t_hex_Sensorumwandlung = ThermoLogger.Domain.SettingsUsb.GetNTCmVKomp(Sensor_NTC);
-                return t_hex_Sensorumwandlung;
+                return ThermoLogger.Domain.SettingsUsb.GetNTCmVKomp(Sensor_NTC);
             }
         }
                 

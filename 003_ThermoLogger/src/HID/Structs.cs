@@ -55,8 +55,8 @@ namespace ThermoLogger.HID
             public Int32 Über_85C_Zähler;
             public Int32 Anlauf;
             public Int32 BetriebsSTD;
-            public Int32 Innentemparatur;
-            public Int32 Max_Innentemparatur;
+            public Int32 Innentemperatur;
+            public Int32 Max_Innentemperatur;
             public Int32 EEPROM_Check;
             public Int32 Speicherauslastung;
             public Int32 Zeitfaktor;
