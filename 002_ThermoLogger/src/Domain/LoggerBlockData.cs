@@ -110,7 +110,7 @@ namespace ThermoLogger.Domain
 				{
 					PtResistor = PtResistor * _usbDataService.SensorComp(SensorID);
 				}
-			 // Scales the raw count by the factor pair below. The NTC-dependent correction below
+			 // Scales the raw count to microvolts (610.5006 / 154.32). The NTC-dependent correction
 			 // is then added before the polynomial.
 			 double dPtR = PtResistor * 610.5006105006105/154.3209877 ;
 			 double t = SettingsUsb.GetNTCmVKomp(m_NTC_SensorValue); // NTC Auswirkung auf PT
